@@ -1,0 +1,12 @@
+using Com.Google.Android.Gms.Common.Api;
+
+namespace Com.Google.Android.Gms.Common.Api
+{
+	/// <summary>
+	/// Every result exposes its Status through getStatus.
+	/// </summary>
+	public interface Result
+	{
+		Status getStatus ();
+	}
+}

@@ -1,0 +1,9 @@
+using GooglePlayGames.BasicApi.Multiplayer;
+
+namespace GooglePlayGames.BasicApi.Multiplayer
+{
+	/// <summary>
+	/// Passes the match together with the shouldAutoLaunch flag.
+	/// </summary>
+	public delegate void MatchDelegate(TurnBasedMatch match, bool shouldAutoLaunch);
+}

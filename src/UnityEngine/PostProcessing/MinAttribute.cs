@@ -1,0 +1,12 @@
+namespace UnityEngine.PostProcessing
+{
+	public sealed class MinAttribute : PropertyAttribute
+	{
+		public readonly float min;
+
+		public MinAttribute(float min)
+		{
+			this.min = min;
+		}
+	}
+}
