@@ -64,6 +64,7 @@ public class MakeCount : MonoBehaviour {
 		F7 = GameObject.Find ("Card_Display");
 		F8 = GameObject.Find ("Life_Display");
 		T1 = F1.GetComponent<Text>();
+		T2 = F2.GetComponent<Text>();
 		T3 = F3.GetComponent<Text>();
 		T4 = F4.GetComponent<Text>();
 		T5 = F5.GetComponent<Text>();

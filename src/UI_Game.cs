@@ -612,13 +612,14 @@ public class UI_Game : MonoBehaviour {
 					GameObject.Find("Skip_Tuts_20").GetComponent<Button>().interactable = true;
 				}
 
-			// shownAd latches to 1 once on odd blocks for players without the ad removal pack. No
-			// branch here resets it within the scene.
+			// shownAd latches to 1 on odd blocks for players without the ad removal pack, and the ad
+			// starts then, once. No branch here resets it within the scene.
 			if(LoadHinting >= 0.5f && !PlayerProfile.noadd && shownAd == 0 &&
 			(StageData.BlockLoader == 1 || StageData.BlockLoader == 3 || StageData.BlockLoader == 5 
 			|| StageData.BlockLoader == 7) )
 			{
 				shownAd = 1;
+				StartCoroutine(ShowAdGame());
 			}
 
 			// B opens pause only from plain gameplay: no overlay may be open and the hint

@@ -1,0 +1,106 @@
+// Compile-only stand-ins, written for this project, for the Play Games plug-in's and Google Play
+// services' types that the Play Games interfaces in src/ name. Nothing calls them.
+
+namespace Com.Google.Android.Gms.Common.Api
+{
+    public class PendingResult<R>
+    {
+    }
+
+    public class GoogleApiClient
+    {
+    }
+
+    public class Status
+    {
+    }
+}
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+    public interface PlayerStats
+    {
+    }
+}
+
+namespace GooglePlayGames
+{
+    public interface TokenClient
+    {
+    }
+}
+
+namespace GooglePlayGames.Native.PInvoke
+{
+    public class PlatformConfiguration
+    {
+    }
+}
+
+namespace GooglePlayGames.BasicApi
+{
+    public enum ResponseStatus
+    {
+        Success = 1,
+        SuccessWithStale = 2,
+        LicenseCheckFailed = -1,
+        InternalError = -2,
+        NotAuthorized = -3,
+        VersionUpdateRequired = -4,
+        Timeout = -5
+    }
+
+    public enum CommonStatusCodes
+    {
+        Success = 0,
+        InternalError = 8,
+        Timeout = 15
+    }
+
+    public class PlayerStats
+    {
+    }
+}
+
+namespace GooglePlayGames.BasicApi.Events
+{
+    public interface IEvent
+    {
+    }
+}
+
+namespace GooglePlayGames.BasicApi.Nearby
+{
+    public struct EndpointDetails
+    {
+    }
+}
+
+namespace GooglePlayGames.BasicApi.SavedGame
+{
+    public struct SavedGameMetadataUpdate
+    {
+    }
+}
+
+namespace GooglePlayGames.BasicApi.Video
+{
+    public class VideoCapabilities
+    {
+    }
+
+    public class VideoCaptureState
+    {
+    }
+}
+
+namespace GooglePlayGames.BasicApi.Multiplayer
+{
+    public class TurnBasedMatch
+    {
+    }
+
+    public class Invitation
+    {
+    }
+}

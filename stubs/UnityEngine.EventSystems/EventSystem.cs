@@ -1,0 +1,16 @@
+// Stand-in for UnityEngine.EventSystems.EventSystem, written for this project: it only keeps the
+// selected object.
+namespace UnityEngine.EventSystems
+{
+    public class EventSystem : Behaviour
+    {
+        public static EventSystem current { get; set; } = new EventSystem();
+
+        public GameObject currentSelectedGameObject { get; private set; }
+
+        public void SetSelectedGameObject(GameObject selected)
+        {
+            currentSelectedGameObject = selected;
+        }
+    }
+}

@@ -1,0 +1,65 @@
+// Stand-in for UnityEngine.Video, written for this project. A clip plays in real time and raises
+// loopPointReached when it reaches its length. A url source needs the network, which this machine
+// lacks, so it never plays.
+namespace UnityEngine.Video
+{
+    public enum VideoSource
+    {
+        VideoClip = 0,
+        Url = 1
+    }
+
+    public class VideoClip : Object
+    {
+        public double length { get; set; }
+    }
+
+    public class VideoPlayer : Behaviour
+    {
+        public delegate void EventHandler(VideoPlayer source);
+
+        public event EventHandler loopPointReached;
+
+        public VideoSource source { get; set; }
+        public string url { get; set; }
+        public VideoClip clip { get; set; }
+        public bool isLooping { get; set; }
+        public bool isPrepared { get; private set; }
+        public bool isPlaying { get; private set; }
+        public double time { get; set; }
+
+        bool Playable { get { return source == VideoSource.VideoClip && clip != null; } }
+
+        public void Prepare()
+        {
+            isPrepared = Playable;
+        }
+
+        public void Play()
+        {
+            isPrepared = Playable;
+            isPlaying = Playable;
+        }
+
+        public void Pause()
+        {
+            isPlaying = false;
+        }
+
+        public void Stop()
+        {
+            isPlaying = false;
+            time = 0;
+        }
+
+        internal void Advance(float dt)
+        {
+            if (!isPlaying) return;
+            time += dt;
+            if (time < clip.length) return;
+            if (isLooping) time = 0;
+            else Stop();
+            loopPointReached?.Invoke(this);
+        }
+    }
+}

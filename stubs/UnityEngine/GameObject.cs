@@ -1,0 +1,119 @@
+// Stand-in for UnityEngine.GameObject, written for this project: objects are made into the loaded
+// scene, carry a tag and components, and are found by name or tag among the active ones.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        bool activeSelfValue = true;
+
+        public string tag { get; set; } = "Untagged";
+        public Transform transform { get; }
+        public GameObject gameObject { get { return this; } }
+        public bool activeSelf { get { return activeSelfValue; } }
+        public bool activeInHierarchy
+        {
+            get { return activeSelfValue && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+        }
+
+        public GameObject() : this("New Game Object") { }
+
+        public GameObject(string name)
+        {
+            this.name = name;
+            transform = new Transform();
+            transform.gameObject = this;
+            components.Add(transform);
+            Engine.Register(this);
+        }
+
+        public void SetActive(bool value)
+        {
+            activeSelfValue = value;
+            if (value) Engine.Activated(this);
+        }
+
+        public bool CompareTag(string other)
+        {
+            return tag == other;
+        }
+
+        public T AddComponent<T>() where T : Component
+        {
+            return (T)AddComponent(typeof(T));
+        }
+
+        public Component AddComponent(Type type)
+        {
+            Component c = (Component)Activator.CreateInstance(type, true);
+            c.gameObject = this;
+            components.Add(c);
+            Engine.Added(c);
+            return c;
+        }
+
+        public T GetComponent<T>()
+        {
+            return (T)(object)GetComponent(typeof(T));
+        }
+
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in components)
+                if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+            return null;
+        }
+
+        public T[] GetComponents<T>()
+        {
+            List<T> found = new List<T>();
+            foreach (Component c in components)
+                if (!c.destroyed && c is T t) found.Add(t);
+            return found.ToArray();
+        }
+
+        /// <summary>
+        /// Calls the method of that name on every MonoBehaviour of this object, as a UI button's
+        /// OnClick or the engine's SendMessage does.
+        /// </summary>
+        public void SendMessage(string methodName)
+        {
+            SendMessage(methodName, null);
+        }
+
+        public void SendMessage(string methodName, object value)
+        {
+            bool received = false;
+            foreach (Component c in components.ToArray())
+                if (c is MonoBehaviour mb && !c.destroyed)
+                    received |= Engine.Call(mb, methodName, value);
+            if (!received)
+                Debug.LogError("SendMessage " + methodName + " has no receiver on " + name + "!");
+        }
+
+        public static GameObject Find(string name)
+        {
+            foreach (GameObject go in Engine.Objects())
+                if (go.name == name && go.activeInHierarchy) return go;
+            return null;
+        }
+
+        public static GameObject FindGameObjectWithTag(string tag)
+        {
+            foreach (GameObject go in Engine.Objects())
+                if (go.tag == tag && go.activeInHierarchy) return go;
+            return null;
+        }
+
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            List<GameObject> found = new List<GameObject>();
+            foreach (GameObject go in Engine.Objects())
+                if (go.tag == tag && go.activeInHierarchy) found.Add(go);
+            return found.ToArray();
+        }
+    }
+}

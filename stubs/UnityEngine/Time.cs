@@ -1,0 +1,33 @@
+// Stand-in for UnityEngine.Time, written for this project: the host's frames are 1/60 s of real
+// time each, and scaled time advances by that times timeScale.
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public const float frameLength = 1f / 60f;
+
+        public static float timeScale { get; set; } = 1f;
+        public static float deltaTime { get; internal set; }
+        public static float unscaledDeltaTime { get; internal set; }
+        public static float time { get; internal set; }
+        public static float unscaledTime { get; internal set; }
+        public static float realtimeSinceStartup { get { return unscaledTime; } }
+        public static int frameCount { get; internal set; }
+
+        internal static void Advance()
+        {
+            frameCount++;
+            unscaledDeltaTime = frameLength;
+            deltaTime = frameLength * timeScale;
+            unscaledTime += unscaledDeltaTime;
+            time += deltaTime;
+        }
+
+        internal static void Reset()
+        {
+            timeScale = 1f;
+            deltaTime = unscaledDeltaTime = time = unscaledTime = 0f;
+            frameCount = 0;
+        }
+    }
+}

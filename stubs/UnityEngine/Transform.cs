@@ -1,0 +1,78 @@
+// Stand-in for UnityEngine.Transform, written for this project. Positions and rotations are world
+// values; a parent groups its children (for activity and destruction) but does not carry them.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum Space
+    {
+        World = 0,
+        Self = 1
+    }
+
+    public class Transform : Component
+    {
+        Transform parentValue;
+        internal readonly List<Transform> children = new List<Transform>();
+
+        public Vector3 position { get; set; }
+        public Quaternion rotation { get; set; } = Quaternion.identity;
+        public Vector3 localScale { get; set; } = Vector3.one;
+
+        public Vector3 eulerAngles
+        {
+            get { return rotation.eulerAngles; }
+            set { rotation = Quaternion.Euler(value); }
+        }
+
+        public Vector3 forward { get { return rotation * Vector3.forward; } }
+        public Vector3 right { get { return rotation * Vector3.right; } }
+        public Vector3 up { get { return rotation * Vector3.up; } }
+
+        public Transform parent
+        {
+            get { return parentValue; }
+            set { SetParent(value); }
+        }
+
+        public int childCount { get { return children.Count; } }
+
+        public Transform GetChild(int index)
+        {
+            return children[index];
+        }
+
+        public void SetParent(Transform newParent)
+        {
+            if (parentValue != null) parentValue.children.Remove(this);
+            parentValue = newParent;
+            if (newParent != null) newParent.children.Add(this);
+        }
+
+        public void Rotate(float xAngle, float yAngle, float zAngle)
+        {
+            Rotate(xAngle, yAngle, zAngle, Space.Self);
+        }
+
+        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
+        {
+            Quaternion turn = Quaternion.Euler(xAngle, yAngle, zAngle);
+            rotation = relativeTo == Space.Self ? rotation * turn : turn * rotation;
+        }
+
+        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
+        {
+            Rotate(eulers.x, eulers.y, eulers.z, relativeTo);
+        }
+
+        public void Translate(Vector3 translation)
+        {
+            Translate(translation, Space.Self);
+        }
+
+        public void Translate(Vector3 translation, Space relativeTo)
+        {
+            position += relativeTo == Space.Self ? rotation * translation : translation;
+        }
+    }
+}
