@@ -131,6 +131,7 @@ public static class Host
             + ", ach " + string.Join(",", PlayerProfile.ach1, PlayerProfile.ach2, PlayerProfile.ach3, PlayerProfile.ach4, PlayerProfile.ach5,
                 PlayerProfile.ach6, PlayerProfile.ach7, PlayerProfile.ach8, PlayerProfile.ach9, PlayerProfile.ach10)
             + ", fullgame " + PlayerProfile.fullgame + ", noadd " + PlayerProfile.noadd + ", salespack " + PlayerProfile.salespack);
+        s.AppendLine("Score: total stars " + Score.TotalStar());
         s.AppendLine("StageData: sequence " + StageData.SequenceLoader + ", block " + StageData.BlockLoader + ", graphics " + StageData.Graphics
             + ", sliders " + Num(StageData.Slider1) + " " + Num(StageData.Slider2) + " " + Num(StageData.Slider3));
         return s.ToString();

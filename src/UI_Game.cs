@@ -887,8 +887,6 @@ public class UI_Game : MonoBehaviour {
 					
 					// Leaving the buy canvas is refused while the player is past sequence 2
 					// without the full game, so the paywall stays up.
-					if( PlayerProfile.Sequence_Data > 2 )
-						{
 							if(!PlayerProfile.fullgame && StageData.SequenceLoader > 2)
 							{
 								GameObject.Find("Skip_Tuts_20").GetComponent<Button>().interactable = false;
@@ -899,7 +897,6 @@ public class UI_Game : MonoBehaviour {
 								purchaseFlag = true;
 								ResumeCmd();
 							}
-						}
 					
 
 				}

@@ -42,6 +42,9 @@ namespace UnityEngine
             {
                 Time.Advance();
                 Input.BeginFrame();
+                // Answers asked for before this frame; one asked for during it waits for the next.
+                List<Action> answers = new List<Action>(nextFrame);
+                nextFrame.Clear();
                 foreach (MonoBehaviour mb in Live<MonoBehaviour>())
                 {
                     if (mb.awoken && !mb.started && mb.isActiveAndEnabled)
@@ -55,8 +58,6 @@ namespace UnityEngine
                 Message("Update");
                 StepCoroutines();
                 foreach (VideoPlayer vp in Live<VideoPlayer>()) vp.Advance(Time.unscaledDeltaTime);
-                List<Action> answers = new List<Action>(nextFrame);
-                nextFrame.Clear();
                 foreach (Action answer in answers) Guard(answer);
                 Message("LateUpdate");
                 foreach (Object obj in pendingDestroy.ToArray()) DestroyNow(obj);
