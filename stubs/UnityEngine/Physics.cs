@@ -90,13 +90,14 @@ namespace UnityEngine
             List<Collider> live = Engine.Live<Collider>().FindAll(c => c.enabled);
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             List<((Collider, Collider), string)> sends = new List<((Collider, Collider), string)>();
+            bool[] body = live.ConvertAll(c => c.GetComponent<Rigidbody>() != null).ToArray();
             for (int i = 0; i < live.Count; i++)
             {
                 for (int j = i + 1; j < live.Count; j++)
                 {
+                    if (!body[i] && !body[j]) continue;
                     Collider a = live[i], b = live[j];
                     if (a.gameObject == b.gameObject || !(a.isTrigger || b.isTrigger)) continue;
-                    if (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null) continue;
                     if (!a.Overlaps(b)) continue;
                     now.Add((a, b));
                     sends.Add(((a, b), touching.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter"));
