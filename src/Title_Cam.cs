@@ -16,7 +16,7 @@ public class Title_Cam : MonoBehaviour
             GameObject.Find("Music").GetComponent<Slider>().value = 0.6f;
             GameObject.Find("Game").GetComponent<Slider>().value = 0.7f;
         }
-        else if(StageData.FirstSave > 0)
+        else
         {
             TempSave.SLoad();
             GameObject.Find("Music").GetComponent<Slider>().value = StageData.Slider1;
