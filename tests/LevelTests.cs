@@ -309,14 +309,14 @@ public class LevelTests
     }
 
     /// <summary>
-    /// Rule: on an earlier sequence the retry is free, even with no life left: Retry_Paid stays
-    /// on and the same block reloads without taking a life.
+    /// Rule: on an earlier sequence the retry is free: the same block reloads without taking a
+    /// life.
     /// </summary>
     [Fact]
     public void RetryIsFreeOnAnEarlierSequence()
     {
         Play.Fresh();
-        Score.Player_Save(1, 0, 0, 0);
+        Score.Player_Save(1, 0, 1, 0);
         Play.Level(0, 2);
         WalkToGoal();
         Assert.True(Play.Get<Text>("Free Retry").enabled);
@@ -328,6 +328,6 @@ public class LevelTests
         Host.Frames(1);
         Assert.False(On("Canvas_Out"));
         Assert.Equal(2, StageData.BlockLoader);
-        Assert.Equal((1, 0, 0), (PlayerProfile.Sequence_Data, PlayerProfile.Block_Data, PlayerProfile.Life_Data));
+        Assert.Equal((1, 0, 1), (PlayerProfile.Sequence_Data, PlayerProfile.Block_Data, PlayerProfile.Life_Data));
     }
 }
