@@ -159,7 +159,7 @@ public static class Scenes
         claw.AddComponent<Animator>();
         Source(claw, "Claw_Snap");
         claw.AddComponent<Claw>();
-        Pickup<Coin>("Coin", groups[0]);
+        Pickup<Coin>("Coin_Pickup", groups[0]);
 
         GameObject fire = Hazard("Fire", groups[1], "Fire1", 20, 0);
         fire.GetComponent<BoxCollider>().enabled = false;
@@ -168,7 +168,7 @@ public static class Scenes
         flames.Fire_Src_2 = Source(fire, "Fire_Off");
         flames.Fire_Src_3 = Source(fire, "Fire_Loop");
         Make("FireElement", fire.transform, "FireElement_1").AddComponent<ParticleSystem>();
-        Pickup<Life>("Life", groups[1]);
+        Pickup<Life>("Life_Pickup", groups[1]);
 
         GameObject freeze = Hazard("Freeze", groups[2], "Untagged", 20, 0);
         Source(freeze, "Freeze_Loop");
