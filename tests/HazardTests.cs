@@ -36,23 +36,18 @@ public class HazardTests
             Play.Walk(leg[0] == 'R' ? KeyCode.RightArrow : KeyCode.UpArrow, leg[1] - '0');
     }
 
-    static bool On(string canvas)
-    {
-        return GameObject.Find(canvas).GetComponent<Canvas>().enabled;
-    }
-
     /// <summary>
     /// Ticks until the level has run the given seconds of game time or the lose screen shows,
     /// closing the hint panel (which stops time) when it opens.
     /// </summary>
     static void Until(float seconds)
     {
-        for (int f = 0; f < 60 * seconds + 60 && Now < seconds && !On("Canvas_Out"); f++)
+        for (int f = 0; f < 60 * seconds + 60 && Now < seconds && !Play.On("Canvas_Out"); f++)
         {
-            if (On("Canvas_Story")) Host.Run("key Escape 1");
+            if (Play.On("Canvas_Story")) Host.Run("key Escape 1");
             else Host.Frames(1);
         }
-        for (int f = 0; f < 30 && Time.timeScale == 0 && !On("Canvas_Out"); f++) Host.Frames(1);
+        for (int f = 0; f < 30 && Time.timeScale == 0 && !Play.On("Canvas_Out"); f++) Host.Frames(1);
     }
 
     static string Reason()
@@ -76,7 +71,7 @@ public class HazardTests
         Level(block);
         Go(path);
         Until(7);
-        Assert.True(On("Canvas_Out"));
+        Assert.True(Play.On("Canvas_Out"));
         Assert.Equal(reason, Reason());
     }
 
@@ -127,13 +122,13 @@ public class HazardTests
         Play.Walk(KeyCode.RightArrow, 2);
         Until(opens - 0.6f);
         Play.Walk(KeyCode.LeftArrow);
-        Assert.False(On("Canvas_Out"));
+        Assert.False(Play.On("Canvas_Out"));
         Until(closes + 0.1f);
         Play.Walk(KeyCode.RightArrow);
         Until(cycle + opens - 0.1f);
-        Assert.False(On("Canvas_Out"));
+        Assert.False(Play.On("Canvas_Out"));
         Until(cycle + opens + 0.5f);
-        Assert.True(On("Canvas_Out"));
+        Assert.True(Play.On("Canvas_Out"));
         Assert.Equal(reason, Reason());
     }
 
@@ -146,15 +141,15 @@ public class HazardTests
         Level(block);
         Go(path);
         Until(Now + dwell - 0.6f);
-        Assert.True(On("Timer"));
+        Assert.True(Play.On("Timer"));
         Play.Walk(KeyCode.LeftArrow);
-        Assert.False(On("Timer"));
+        Assert.False(Play.On("Timer"));
         Until(Now + 1f);
         Play.Walk(KeyCode.RightArrow);
         Until(Now + dwell - 0.6f);
-        Assert.False(On("Canvas_Out"));
+        Assert.False(Play.On("Canvas_Out"));
         Until(Now + 1.2f);
-        Assert.True(On("Canvas_Out"));
+        Assert.True(Play.On("Canvas_Out"));
         Assert.Equal(reason, Reason());
     }
 

@@ -9,11 +9,6 @@ using Xunit;
 /// </summary>
 public class LevelTests
 {
-    static bool On(string canvas)
-    {
-        return Play.Get<Canvas>(canvas).enabled;
-    }
-
     static Color Colour(string block)
     {
         return Play.Get<Renderer>(block).material.color;
@@ -48,12 +43,12 @@ public class LevelTests
         foreach (string route in Scenes.Routes)
             Assert.Equal(route == "Nuts", GameObject.Find(route) != null);
         foreach (string canvas in new[] { "Canvas_Pause", "Canvas_NextStage", "Canvas_Out", "Canvas_Story", "Canvas_Anim", "Canvas_Buy" })
-            Assert.False(On(canvas));
-        Assert.True(On("Canvas_5x5"));
+            Assert.False(Play.On(canvas));
+        Assert.True(Play.On("Canvas_5x5"));
 
         Play.Level(1, 0, "Maze_6x6");
-        Assert.True(On("Canvas_Anim"));
-        Assert.False(On("Canvas_5x5"));
+        Assert.True(Play.On("Canvas_Anim"));
+        Assert.False(Play.On("Canvas_5x5"));
         Assert.Equal(0f, StageData.Slider2);
     }
 
@@ -69,21 +64,21 @@ public class LevelTests
         Assert.True(Play.Get<Image>("IntAccess_4_Img").enabled);
         Host.Run("key JoystickButton3 1");
         Host.Frames(1);
-        Assert.True(On("Canvas_Desc"));
+        Assert.True(Play.On("Canvas_Desc"));
         Assert.True(Play.Get<Image>("IntAccess_5_Img").enabled);
         Host.Click("UI_Handler", "StopAnim_2");
-        Assert.True(On("Canvas_Villain"));
+        Assert.True(Play.On("Canvas_Villain"));
         Host.Frames(12); // Y skips once every 0.2 s
         Host.Run("key JoystickButton3 1");
-        Assert.False(On("Canvas_Villain"));
-        Assert.True(On("Canvas_5x5"));
+        Assert.False(Play.On("Canvas_Villain"));
+        Assert.True(Play.On("Canvas_5x5"));
         Assert.Equal(0.7f, StageData.Slider2);
 
         Score.SaveStar(0, 0, 30);
         Play.Level(0, 0);
         Host.Run("key JoystickButton3 1");
-        Assert.False(On("Canvas_Desc"));
-        Assert.True(On("Canvas_Villain"));
+        Assert.False(Play.On("Canvas_Desc"));
+        Assert.True(Play.On("Canvas_Villain"));
     }
 
     /// <summary>
@@ -155,8 +150,8 @@ public class LevelTests
         Play.Fresh();
         Play.Level(0, 5);
         string log = Play.Log(WalkToGoal);
-        Assert.True(On("Canvas_NextStage"));
-        Assert.False(On("Canvas_Out"));
+        Assert.True(Play.On("Canvas_NextStage"));
+        Assert.False(Play.On("Canvas_Out"));
         Assert.Equal(0f, Time.timeScale);
         foreach (string star in new[] { "WinStar_01", "WinStar_02", "WinStar_03" })
             Assert.Equal("full_star", Sprite(star));
@@ -196,7 +191,7 @@ public class LevelTests
         Play.Level(7, 7, "Maze_12x12");
         string log = Play.Log(() => Host.Click("UI_Handler", "WinMove"));
         Assert.Contains("Game Completed", log);
-        Assert.True(On("Canvas_End"));
+        Assert.True(Play.On("Canvas_End"));
         Assert.Empty(GameObject.FindGameObjectsWithTag("Blocks"));
         Assert.Null(GameObject.Find("Raspberry"));
         Assert.Equal((7, 7), (PlayerProfile.Sequence_Data, PlayerProfile.Block_Data));
@@ -215,20 +210,20 @@ public class LevelTests
         Score.Player_Save(0, 2, 1, 0);
         Play.Level(0, 2);
         WalkToGoal();
-        Assert.True(On("Canvas_Out"));
+        Assert.True(Play.On("Canvas_Out"));
         Assert.Equal("Destiny", Sprite("Failed_Reason"));
         Assert.True(Play.Get<Text>("Retry With Life").enabled);
         Assert.True(Play.Get<Button>("Retry_Paid").interactable);
 
         Host.Click("UI_Handler", "ToRetry");
         Host.Frames(1);
-        Assert.False(On("Canvas_Out"));
+        Assert.False(Play.On("Canvas_Out"));
         Assert.Equal(10, Play.Player.final);
         Assert.Equal(2, StageData.BlockLoader);
         Assert.Equal((2, 0), (PlayerProfile.Block_Data, PlayerProfile.Life_Data));
 
         WalkToGoal();
-        Assert.True(On("Canvas_Out"));
+        Assert.True(Play.On("Canvas_Out"));
         Assert.False(Play.Get<Button>("Retry_Paid").interactable);
         Assert.Equal("Retry_btn_grey", Sprite("Retry_Paid"));
         Host.Click("UI_Handler", "ToSurrender");
@@ -273,8 +268,8 @@ public class LevelTests
             Play.Walk(KeyCode.UpArrow, 2);
             Play.Walk(KeyCode.LeftArrow, 2);
             Assert.Equal(5, Play.Player.StepCount);
-            Assert.Equal(win, On("Canvas_NextStage"));
-            Assert.Equal(!win, On("Canvas_Out"));
+            Assert.Equal(win, Play.On("Canvas_NextStage"));
+            Assert.Equal(!win, Play.On("Canvas_Out"));
         }
     }
 
@@ -326,7 +321,7 @@ public class LevelTests
 
         Host.Click("UI_Handler", "ToRetry");
         Host.Frames(1);
-        Assert.False(On("Canvas_Out"));
+        Assert.False(Play.On("Canvas_Out"));
         Assert.Equal(2, StageData.BlockLoader);
         Assert.Equal((1, 0, 1), (PlayerProfile.Sequence_Data, PlayerProfile.Block_Data, PlayerProfile.Life_Data));
     }

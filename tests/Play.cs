@@ -63,6 +63,14 @@ public static class Play
         return GameObject.Find(name).GetComponent<T>();
     }
 
+    /// <summary>
+    /// Whether the named canvas shows.
+    /// </summary>
+    public static bool On(string canvas)
+    {
+        return Get<Canvas>(canvas).enabled;
+    }
+
     public static Primary Player { get { return Get<Primary>("ThePlayer"); } }
 
     /// <summary>

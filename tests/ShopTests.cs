@@ -13,11 +13,6 @@ public class ShopTests
     static readonly string[] Tiers = { "FIRST_MISSION", "2_MISSIONS", "3_MISSIONS", "4_MISSIONS", "5_MISSIONS",
         "6_MISSIONS", "7_MISSIONS", "8_MISSIONS", "9_MISSIONS" };
 
-    static bool On(string canvas)
-    {
-        return Play.Get<Canvas>(canvas).enabled;
-    }
-
     static bool Live(string button)
     {
         return Play.Get<Button>(button).interactable;
@@ -73,15 +68,15 @@ public class ShopTests
         Play.Fresh();
         Play.Level(0, 2);
         Host.Frames(170);
-        Assert.False(On("Canvas_Story"));
+        Assert.False(Play.On("Canvas_Story"));
         Host.Frames(15);
-        Assert.True(On("Canvas_Story"));
+        Assert.True(Play.On("Canvas_Story"));
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(Primary.HintString[0, 2, 0], Text("Hint_Text"));
         Host.Click("UI_Handler", "ToHint_2");
         Assert.Equal(Primary.HintString[0, 2, 1], Text("Hint_Text"));
         Host.Click("UI_Handler", "ToHint_3");
-        Assert.True(On("Canvas_Sure"));
+        Assert.True(Play.On("Canvas_Sure"));
         Assert.Equal("Sure to Spend 1 Coin from 0 ?", Text("Reminder"));
         Assert.False(Live("Spend"));
 
@@ -89,7 +84,7 @@ public class ShopTests
         Host.Click("UI_Handler", "ToHint_3");
         Assert.True(Live("Spend"));
         Host.Click("UI_Handler", "AcceptHint");
-        Assert.False(On("Canvas_Sure"));
+        Assert.False(Play.On("Canvas_Sure"));
         Assert.Equal("What number does a cross in Roman numerals denote?", Text("Hint_Text"));
         Assert.Equal("0", Text("Card"));
     }
@@ -139,7 +134,7 @@ public class ShopTests
             Play.Walk(KeyCode.UpArrow, 2);
             Play.Walk(KeyCode.LeftArrow, 2);
         });
-        Assert.True(On("Canvas_NextStage"));
+        Assert.True(Play.On("Canvas_NextStage"));
         Assert.Contains("ReportProgress(ACHIEVEMENT_FINAL_ID, 100)", log);
         Assert.Equal(2, Unlocked());
         Assert.Equal(1, PlayerProfile.ach10);
@@ -156,7 +151,7 @@ public class ShopTests
         Play.Level(0, 2);
         PastHint();
         Host.Click("UI_Handler", "purchaseshow");
-        Assert.True(On("Canvas_Buy"));
+        Assert.True(Play.On("Canvas_Buy"));
         Assert.Equal(0f, Time.timeScale);
         string[] packs = { "survive1", "survive2", "survive3", "survive4", "loads", "fullgame", "salespack" };
         string log = Play.Log(() =>
@@ -175,7 +170,7 @@ public class ShopTests
         Assert.Equal("0", Text("Life"));
         Assert.True(Live("Pack_5") && Live("Pack_6") && Live("Pack_7"));
         Escape();
-        Assert.False(On("Canvas_Buy"));
+        Assert.False(Play.On("Canvas_Buy"));
         Assert.Equal(1f, Time.timeScale);
     }
 
@@ -223,20 +218,20 @@ public class ShopTests
         Score.Player_Save(3, 2, 0, 0);
         Play.Level(2, 2, "Maze_7x7");
         Host.Frames(5);
-        Assert.False(On("Canvas_Buy"));
+        Assert.False(Play.On("Canvas_Buy"));
         Play.Level(3, 2, "Maze_8x8");
         Host.Frames(5);
-        Assert.True(On("Canvas_Buy"));
+        Assert.True(Play.On("Canvas_Buy"));
         Assert.False(Live("Skip_Tuts_20"));
         Escape();
-        Assert.True(On("Canvas_Buy"));
+        Assert.True(Play.On("Canvas_Buy"));
         Assert.Equal(0f, Time.timeScale);
 
         IAPManager.Instance.ProcessPurchase(Bought("fullgame"));
         Host.Frames(1);
         Assert.True(Live("Skip_Tuts_20"));
         Escape();
-        Assert.False(On("Canvas_Buy"));
+        Assert.False(Play.On("Canvas_Buy"));
         Assert.Equal(1f, Time.timeScale);
     }
 
@@ -369,7 +364,7 @@ public class ShopTests
         Assert.Equal("10", Text("Life"));
         Host.Run("key JoystickButton3 1");
         Host.Frames(1);
-        Assert.True(On("Canvas_Villain"));
+        Assert.True(Play.On("Canvas_Villain"));
         Assert.False(Live("Pack_6"));
         Host.Start("Achievements", save);
         Host.Frames(1);
