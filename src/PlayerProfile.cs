@@ -25,7 +25,7 @@ public class PlayerProfile
     public static int ach9;
     public static int ach10;
     /// <summary>
-    /// Packs owned: no ads, the full game and the sales pack.
+    /// Packs owned: the full game, no ads and the sales pack.
     /// </summary>
     public static bool fullgame;
     public static bool noadd;
