@@ -46,10 +46,6 @@ namespace UnityEngine
         {
             Debug.Log("Play Games stand-in: ShowLeaderboardUI");
         }
-
-        internal static void Reset()
-        {
-        }
     }
 }
 
@@ -71,18 +67,15 @@ namespace GooglePlayGames
 {
     public class PlayGamesPlatform
     {
-        public static PlayGamesPlatform Instance { get; private set; }
-
         public static void InitializeInstance(BasicApi.PlayGamesClientConfiguration configuration)
         {
             UnityEngine.Debug.Log("Play Games stand-in: InitializeInstance");
-            Instance = new PlayGamesPlatform();
         }
 
         public static PlayGamesPlatform Activate()
         {
             UnityEngine.Debug.Log("Play Games stand-in: Activate");
-            return Instance ?? (Instance = new PlayGamesPlatform());
+            return new PlayGamesPlatform();
         }
     }
 }

@@ -19,7 +19,7 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        public static bool isInitialized { get; private set; }
+        static bool isInitialized;
 
         /// <summary>
         /// What the next shown ad answers; a test may set Skipped or Failed.

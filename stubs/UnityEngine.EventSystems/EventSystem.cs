@@ -6,11 +6,11 @@ namespace UnityEngine.EventSystems
     {
         public static EventSystem current { get; set; } = new EventSystem();
 
-        public GameObject currentSelectedGameObject { get; private set; }
+        GameObject selectedObject;
 
         public void SetSelectedGameObject(GameObject selected)
         {
-            currentSelectedGameObject = selected;
+            selectedObject = selected;
         }
     }
 }

@@ -1,27 +1,9 @@
-// Stand-ins for UnityEngine.UI and UnityEngine.Events, written for this project. Nothing is drawn:
+// Stand-ins for UnityEngine.UI, written for this project. Nothing is drawn:
 // the components keep what the scripts set (text, sprites, slider values, interactable flags).
-using System;
-using System.Collections.Generic;
-
-namespace UnityEngine.Events
-{
-    public delegate void UnityAction();
-
-    public class UnityEvent
-    {
-        readonly List<UnityAction> listeners = new List<UnityAction>();
-
-        public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-        public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
-    }
-}
-
 namespace UnityEngine.UI
 {
     public class Graphic : Behaviour
     {
-        public Color color { get; set; } = Color.white;
     }
 
     public class Image : Graphic
@@ -52,11 +34,6 @@ namespace UnityEngine.UI
 
     public class Button : Selectable
     {
-        public class ButtonClickedEvent : Events.UnityEvent
-        {
-        }
-
-        public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
     }
 
     public class Slider : Selectable

@@ -23,21 +23,20 @@ namespace UnityEngine.Video
         public VideoSource source { get; set; }
         public string url { get; set; }
         public VideoClip clip { get; set; }
-        public bool isLooping { get; set; }
-        public bool isPrepared { get; private set; }
         public bool isPlaying { get; private set; }
         public double time { get; set; }
 
         bool Playable { get { return source == VideoSource.VideoClip && clip != null; } }
 
+        /// <summary>
+        /// Nothing to load ahead here: a clip is at hand and a url cannot be reached.
+        /// </summary>
         public void Prepare()
         {
-            isPrepared = Playable;
         }
 
         public void Play()
         {
-            isPrepared = Playable;
             isPlaying = Playable;
         }
 
@@ -57,8 +56,7 @@ namespace UnityEngine.Video
             if (!isPlaying) return;
             time += dt;
             if (time < clip.length) return;
-            if (isLooping) time = 0;
-            else Stop();
+            Stop();
             loopPointReached?.Invoke(this);
         }
     }

@@ -16,27 +16,16 @@ namespace UnityEngine
         public float volume { get { return volumeValue; } set { volumeValue = Mathf.Clamp01(value); } }
 
         /// <summary>
-        /// The last one-shot asked for, its volume scale, and how many there were.
+        /// The last one-shot asked for.
         /// </summary>
         public AudioClip lastOneShot { get; private set; }
-        public float lastOneShotScale { get; private set; }
-        public int oneShots { get; private set; }
-
-        /// <summary>
-        /// The delay, in samples, of the last Play.
-        /// </summary>
-        public ulong lastDelay { get; private set; }
 
         public void Play() { Play(0); }
-        public void Play(ulong delay) { isPlaying = true; lastDelay = delay; }
+        public void Play(ulong delay) { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
-
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             lastOneShot = clip;
-            lastOneShotScale = volumeScale;
-            oneShots++;
         }
     }
 }

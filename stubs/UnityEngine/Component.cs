@@ -23,16 +23,6 @@ namespace UnityEngine
         {
             return gameObject.GetComponent(type);
         }
-
-        public bool CompareTag(string other)
-        {
-            return gameObject.CompareTag(other);
-        }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            gameObject.SendMessage(methodName, value);
-        }
     }
 
     public class Behaviour : Component
@@ -48,19 +38,5 @@ namespace UnityEngine
             return Engine.StartCoroutine(this, routine);
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null) routine.done = true;
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.StopCoroutines(this);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
     }
 }

@@ -86,7 +86,6 @@ namespace UnityEngine
             Input.Reset();
             UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.Reset();
             SceneManager.Reset();
-            Social.Reset();
             Advertisements.Advertisement.Reset();
             EventSystems.EventSystem.current = new EventSystems.EventSystem();
         }
@@ -258,11 +257,6 @@ namespace UnityEngine
             coroutines.Add(co);
             Step(co);
             return co;
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (Coroutine co in coroutines) if (co.owner == owner) co.done = true;
         }
 
         static void StepCoroutines()

@@ -36,11 +36,6 @@ namespace UnityEngine
             if (value) Engine.Activated(this);
         }
 
-        public bool CompareTag(string other)
-        {
-            return tag == other;
-        }
-
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));
@@ -67,23 +62,10 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponents<T>()
-        {
-            List<T> found = new List<T>();
-            foreach (Component c in components)
-                if (!c.destroyed && c is T t) found.Add(t);
-            return found.ToArray();
-        }
-
         /// <summary>
         /// Calls the method of that name on every MonoBehaviour of this object, as a UI button's
         /// OnClick or the engine's SendMessage does.
         /// </summary>
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null);
-        }
-
         public void SendMessage(string methodName, object value)
         {
             bool received = false;

@@ -22,7 +22,6 @@ namespace UnityEngine
 
         public static void HoldKey(KeyCode key) { held.Add(key); }
         public static void ReleaseKey(KeyCode key) { held.Remove(key); }
-        public static void ReleaseAll() { held.Clear(); }
 
         internal static void BeginFrame()
         {
@@ -39,7 +38,6 @@ namespace UnityEngine
 
         public static bool GetKey(KeyCode key) { return now.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return now.Contains(key) && !before.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return !now.Contains(key) && before.Contains(key); }
 
         public static float GetAxis(string axisName) { return GetAxisRaw(axisName); }
 
@@ -51,7 +49,6 @@ namespace UnityEngine
 
         public static bool GetButton(string buttonName) { return GetKey(Axis(buttonName)[1]); }
         public static bool GetButtonDown(string buttonName) { return GetKeyDown(Axis(buttonName)[1]); }
-        public static bool GetButtonUp(string buttonName) { return GetKeyUp(Axis(buttonName)[1]); }
 
         static KeyCode[] Axis(string name)
         {

@@ -23,11 +23,6 @@ namespace UnityEngine
             if (obj) Engine.Destroy(obj);
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            if (obj) Engine.DestroyNow(obj);
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;

@@ -11,12 +11,6 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
 
-        public Material sharedMaterial
-        {
-            get { return shared.Length > 0 ? shared[0] : null; }
-            set { sharedMaterials = new[] { value }; }
-        }
-
         public Material[] sharedMaterials
         {
             get { return (Material[])shared.Clone(); }
@@ -82,7 +76,6 @@ namespace UnityEngine
         }
 
         public void SetFloat(int nameID, float value) { floats[nameID] = value; }
-        public void SetFloat(string propertyName, float value) { SetFloat(Shader.PropertyToID(propertyName), value); }
         public float GetFloat(int nameID) { return floats.TryGetValue(nameID, out float v) ? v : 0f; }
         public float GetFloat(string propertyName) { return GetFloat(Shader.PropertyToID(propertyName)); }
     }
@@ -110,10 +103,6 @@ namespace UnityEngine
     }
 
     public class Texture : Object
-    {
-    }
-
-    public class Texture2D : Texture
     {
     }
 

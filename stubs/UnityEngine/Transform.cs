@@ -17,7 +17,6 @@ namespace UnityEngine
 
         public Vector3 position { get; set; }
         public Quaternion rotation { get; set; } = Quaternion.identity;
-        public Vector3 localScale { get; set; } = Vector3.one;
 
         public Vector3 eulerAngles
         {
@@ -25,21 +24,10 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-
         public Transform parent
         {
             get { return parentValue; }
             set { SetParent(value); }
-        }
-
-        public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
         }
 
         public void SetParent(Transform newParent)
@@ -58,11 +46,6 @@ namespace UnityEngine
         {
             Quaternion turn = Quaternion.Euler(xAngle, yAngle, zAngle);
             rotation = relativeTo == Space.Self ? rotation * turn : turn * rotation;
-        }
-
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
-        {
-            Rotate(eulers.x, eulers.y, eulers.z, relativeTo);
         }
 
         public void Translate(Vector3 translation)
