@@ -95,12 +95,16 @@ namespace UnityEngine
             return objects.ToArray();
         }
 
-        internal static List<T> Live<T>() where T : Component
+        /// <summary>
+        /// Every live GameObject or component of type T on active objects, in creation order.
+        /// </summary>
+        internal static List<T> Live<T>() where T : Object
         {
             List<T> found = new List<T>();
             foreach (GameObject go in objects.ToArray())
             {
                 if (!go.activeInHierarchy) continue;
+                if (go is T self) found.Add(self);
                 foreach (Component c in go.components.ToArray())
                     if (!c.destroyed && c is T t) found.Add(t);
             }
@@ -128,20 +132,20 @@ namespace UnityEngine
 
         internal static void Activated(GameObject go)
         {
-            if (loading || !go.activeInHierarchy) return;
-            foreach (Component c in pendingAwake.ToArray())
-            {
-                if (c.gameObject.activeInHierarchy)
-                {
-                    pendingAwake.Remove(c);
-                    Awake(c);
-                }
-            }
+            if (!loading && go.activeInHierarchy) AwakePending();
         }
 
         internal static void EndLoad()
         {
             loading = false;
+            AwakePending();
+        }
+
+        /// <summary>
+        /// Awake for the components waiting on a load or on their object's activation.
+        /// </summary>
+        static void AwakePending()
+        {
             foreach (Component c in pendingAwake.ToArray())
             {
                 if (!c.destroyed && c.gameObject.activeInHierarchy)

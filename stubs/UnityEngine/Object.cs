@@ -2,7 +2,6 @@
 // effect at the end of the frame, DontDestroyOnLoad, and the engine's rule that a destroyed object
 // tests false and compares equal to null.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -37,15 +36,7 @@ namespace UnityEngine
         /// </summary>
         public static T[] FindObjectsOfType<T>() where T : Object
         {
-            List<T> found = new List<T>();
-            foreach (GameObject go in Engine.Objects())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (go is T self) found.Add(self);
-                foreach (Component c in go.components)
-                    if (!c.destroyed && c is T t) found.Add(t);
-            }
-            return found.ToArray();
+            return Engine.Live<T>().ToArray();
         }
 
         public static implicit operator bool(Object obj)
