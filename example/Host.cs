@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -14,6 +15,16 @@ using UnityStandardAssets.CrossPlatformInput;
 public static class Host
 {
     public static bool Quit;
+
+    /// <summary>
+    /// The buttons whose interactable UI_Game sets, by the method that their press runs.
+    /// </summary>
+    static readonly Dictionary<string, string> Buttons = new Dictionary<string, string>
+    {
+        { "GetCoinCall", "GetCoin" }, { "GetLifeCall", "GetLife" }, { "ToRetry", "Retry_Paid" }, { "ToSurrender", "Surrender_Lose" },
+        { "AcceptHint", "Spend" }, { "PauseCmd", "Pause" }, { "ToHint", "Hint" }, { "purchaseshow", "Buy" },
+        { "BuyPack5Btn", "Pack_5" }, { "BuyPack6Btn", "Pack_6" }, { "BuyPack7Btn", "Pack_7" }
+    };
 
     /// <summary>
     /// A fresh engine with every scene's builder, saving under the given folder; then the scene.
@@ -81,7 +92,8 @@ public static class Host
     }
 
     /// <summary>
-    /// What a UI button's OnClick does: the method is sent to the object during the next frame.
+    /// What a UI button's OnClick does: the method is sent to the object during the next frame,
+    /// unless the button that runs it is off.
     /// </summary>
     public static void Click(string objectName, string method, string arg = null)
     {
@@ -89,6 +101,12 @@ public static class Host
         if (target == null)
         {
             Console.WriteLine("no object " + objectName);
+            return;
+        }
+        if (Buttons.TryGetValue(method, out string name) && GameObject.Find(name) is GameObject button
+            && !button.GetComponent<Button>().interactable)
+        {
+            Console.WriteLine("button " + name + " is off");
             return;
         }
         object value = arg;

@@ -66,8 +66,8 @@ public static class Scenes
 
     /// <summary>
     /// An NxN maze: block (i, j) is a 10-unit square at x = 10 i, z = 10 j, named Block_i_j. The
-    /// player starts on Block_0_0 facing north (+z). The Destiny block lies west of Block_0_2, the
-    /// UnBlock tile takes the cell (N-1, 0), and blockers line the other edges.
+    /// player starts on Block_0_0 facing north (+z). Two Destiny blocks lie west of Block_0_1 and
+    /// Block_0_2, the UnBlock tile takes the cell (N-1, 0), and blockers line the other edges.
     /// </summary>
     static void Maze(int n)
     {
@@ -142,11 +142,12 @@ public static class Scenes
             }
         }
         Tile("Destiny", "Destiny", -10, 20);
+        Tile("Destiny", "Destiny", -10, 10);
         Tile("UnBlock", "UnBlock", 10 * (n - 1), 0);
         float far = 10 * (n - 1) + 6.5f;
         for (int k = 0; k < n; k++)
         {
-            if (k != 2) Blocker("LeftBlocker", -6.5f, 10 * k, 2, 10);
+            if (k != 1 && k != 2) Blocker("LeftBlocker", -6.5f, 10 * k, 2, 10);
             Blocker("RightBlocker", far, 10 * k, 2, 10);
             Blocker("BottomBlocker", 10 * k, -6.5f, 10, 2);
             Blocker("TopBlocker", 10 * k, far, 10, 2);

@@ -50,6 +50,17 @@ public static class Play
     }
 
     /// <summary>
+    /// Waits out the 3 s countdown that keeps Pause, Hint and Buy off, then closes the hint panel
+    /// it opens.
+    /// </summary>
+    public static void PastHint()
+    {
+        Host.Frames(185);
+        Host.Run("key Escape 1");
+        Host.Frames(1);
+    }
+
+    /// <summary>
     /// Holds a key for the given number of blocks, then lets it go for a frame.
     /// </summary>
     public static void Walk(KeyCode key, int blocks = 1)

@@ -40,15 +40,6 @@ public class ShopTests
     }
 
     /// <summary>
-    /// Waits out the 3 s countdown, then closes the hint panel it opens.
-    /// </summary>
-    static void PastHint()
-    {
-        Host.Frames(185);
-        Escape();
-    }
-
-    /// <summary>
     /// The star tiers saved in Achieve.bin.
     /// </summary>
     static int Unlocked()
@@ -149,7 +140,7 @@ public class ShopTests
     {
         Play.Fresh();
         Play.Level(0, 2);
-        PastHint();
+        Play.PastHint();
         Host.Click("UI_Handler", "purchaseshow");
         Assert.True(Play.On("Canvas_Buy"));
         Assert.Equal(0f, Time.timeScale);
@@ -244,7 +235,7 @@ public class ShopTests
     {
         Play.Fresh();
         Play.Level(0, 2);
-        PastHint();
+        Play.PastHint();
         Assert.True(Live("GetCoin") && Live("GetLife"));
         Host.Click("UI_Handler", "GetCoinCall");
         Host.Frames(60);
@@ -277,7 +268,7 @@ public class ShopTests
     {
         Play.Fresh();
         Play.Level(0, 2);
-        PastHint();
+        Play.PastHint();
         foreach (ShowResult result in new[] { ShowResult.Skipped, ShowResult.Failed })
         {
             foreach (string call in new[] { "GetCoinCall", "GetLifeCall" })

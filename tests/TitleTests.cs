@@ -104,6 +104,7 @@ public class TitleTests
     {
         string save = Play.Fresh();
         Play.Level(0, 2);
+        Play.PastHint();
         Host.Click("UI_Handler", "PauseCmd");
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Play.Get<Canvas>("Canvas_Pause").enabled);
@@ -131,7 +132,7 @@ public class TitleTests
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(0f, Play.Player.transform.position.z);
 
-        Host.Frames(1);
+        Play.PastHint();
         Host.Click("UI_Handler", "PauseCmd");
         Host.Click("UI_Handler", "PushMain");
         Assert.Equal("Title", SceneManager.GetActiveScene().name);
@@ -179,6 +180,7 @@ public class TitleTests
         Assert.Equal(("High", 0f, 0f, 0.8f), Settings(save));
         Press(KeyCode.JoystickButton2);
         Assert.NotSame(pause, Play.Get<Canvas>("Canvas_Pause"));
+        Play.PastHint();
         Host.Click("UI_Handler", "PauseCmd");
         Press(KeyCode.JoystickButton3);
         Assert.Equal("Title", SceneManager.GetActiveScene().name);
