@@ -41,20 +41,10 @@ namespace GooglePlayGames.BasicApi
 {
     public enum ResponseStatus
     {
-        Success = 1,
-        SuccessWithStale = 2,
-        LicenseCheckFailed = -1,
-        InternalError = -2,
-        NotAuthorized = -3,
-        VersionUpdateRequired = -4,
-        Timeout = -5
     }
 
     public enum CommonStatusCodes
     {
-        Success = 0,
-        InternalError = 8,
-        Timeout = 15
     }
 
     public class PlayerStats

@@ -1,6 +1,6 @@
 // Stand-in for the Standard Assets' CrossPlatformInputManager, written for this project: virtual
-// buttons and axes that on-screen controls (here, the host) set. A button set down answers
-// GetButtonDown in the next frame and GetButton until it is set up; an axis never set reads 0.
+// buttons that on-screen controls (here, the host) set. A button set down answers GetButtonDown in
+// the next frame and GetButton until it is set up. No on-screen stick sets an axis: axes read 0.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -8,7 +8,6 @@ namespace UnityStandardAssets.CrossPlatformInput
 {
     public static class CrossPlatformInputManager
     {
-        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static readonly Dictionary<string, int> downAt = new Dictionary<string, int>();
         static readonly Dictionary<string, int> upAt = new Dictionary<string, int>();
         static readonly HashSet<string> pressed = new HashSet<string>();
@@ -21,11 +20,6 @@ namespace UnityStandardAssets.CrossPlatformInput
         public static void SetButtonUp(string name)
         {
             if (pressed.Remove(name)) upAt[name] = Time.frameCount + 1;
-        }
-
-        public static void SetAxis(string name, float value)
-        {
-            axes[name] = value;
         }
 
         public static bool GetButton(string name)
@@ -45,12 +39,11 @@ namespace UnityStandardAssets.CrossPlatformInput
 
         public static float GetAxis(string name)
         {
-            return axes.TryGetValue(name, out float value) ? value : 0f;
+            return 0f;
         }
 
         internal static void Reset()
         {
-            axes.Clear();
             downAt.Clear();
             upAt.Clear();
             pressed.Clear();

@@ -4,7 +4,7 @@ namespace UnityEngine.EventSystems
 {
     public class EventSystem : Behaviour
     {
-        public static EventSystem current { get; set; } = new EventSystem();
+        public static EventSystem current { get; internal set; } = new EventSystem();
 
         GameObject selectedObject;
 

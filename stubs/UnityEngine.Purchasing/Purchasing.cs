@@ -17,40 +17,26 @@ namespace UnityEngine.Purchasing
     public enum ProductType
     {
         Consumable = 0,
-        NonConsumable = 1,
-        Subscription = 2
+        NonConsumable = 1
     }
 
     public enum InitializationFailureReason
     {
-        PurchasingUnavailable = 0,
-        NoProductsAvailable = 1,
-        AppNotKnown = 2
     }
 
     public enum PurchaseFailureReason
     {
-        PurchasingUnavailable = 0,
-        ExistingPurchasePending = 1,
-        ProductUnavailable = 2,
-        SignatureInvalid = 3,
-        UserCancelled = 4,
-        PaymentDeclined = 5,
-        DuplicateTransaction = 6,
-        Unknown = 7
+        PaymentDeclined
     }
 
     public enum PurchaseProcessingResult
     {
-        Complete = 0,
-        Pending = 1
+        Complete = 0
     }
 
     public interface IStoreListener
     {
         void OnInitialized(IStoreController controller, IExtensionProvider extensions);
-        void OnInitializeFailed(InitializationFailureReason error);
-        PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
         void OnPurchaseFailed(Product i, PurchaseFailureReason p);
     }
 
@@ -68,13 +54,11 @@ namespace UnityEngine.Purchasing
     {
         public string id { get; }
         public string storeSpecificId { get; }
-        public ProductType type { get; }
 
         public ProductDefinition(string id, ProductType type)
         {
             this.id = id;
             storeSpecificId = id;
-            this.type = type;
         }
     }
 
@@ -82,8 +66,7 @@ namespace UnityEngine.Purchasing
     {
         public ProductDefinition definition { get; }
         public bool availableToPurchase { get; }
-        public bool hasReceipt { get { return receipt != null; } }
-        public string receipt { get; }
+        public bool hasReceipt { get { return false; } }
 
         public Product(ProductDefinition definition)
         {

@@ -2,22 +2,17 @@
 // the components keep what the scripts set (text, sprites, slider values, interactable flags).
 namespace UnityEngine.UI
 {
-    public class Graphic : Behaviour
+    public class Image : Behaviour
     {
-    }
-
-    public class Image : Graphic
-    {
-        public Sprite sprite { get; set; }
         public Sprite overrideSprite { get; set; }
     }
 
-    public class RawImage : Graphic
+    public class RawImage : Behaviour
     {
         public Texture texture { get; set; }
     }
 
-    public class Text : Graphic
+    public class Text : Behaviour
     {
         public string text { get; set; } = "";
     }

@@ -24,7 +24,7 @@ namespace UnityEngine.Video
         public string url { get; set; }
         public VideoClip clip { get; set; }
         public bool isPlaying { get; private set; }
-        public double time { get; set; }
+        double time;
 
         bool Playable { get { return source == VideoSource.VideoClip && clip != null; } }
 

@@ -7,9 +7,7 @@ namespace UnityEngine
 {
     public enum NetworkReachability
     {
-        NotReachable = 0,
-        ReachableViaCarrierDataNetwork = 1,
-        ReachableViaLocalAreaNetwork = 2
+        NotReachable = 0
     }
 
     public static class Application
@@ -32,9 +30,8 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine(message); }
-        public static void LogError(object message) { Console.WriteLine("Error: " + message); }
-        public static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }
+        internal static void LogError(object message) { Console.WriteLine("Error: " + message); }
+        internal static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }
     }
 
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]

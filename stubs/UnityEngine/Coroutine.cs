@@ -4,14 +4,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class YieldInstruction
-    {
-    }
-
     /// <summary>
     /// Waits scaled time: while timeScale is 0 it does not finish.
     /// </summary>
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 
@@ -21,28 +17,21 @@ namespace UnityEngine
         }
     }
 
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
-
     /// <summary>
-    /// Waits real (unscaled) time, so it finishes while timeScale is 0.
+    /// Waits real (unscaled) time, so it finishes while timeScale is 0. The engine runs it as a
+    /// nested routine, one step a frame, until it stops waiting.
     /// </summary>
-    public class WaitForSecondsRealtime : CustomYieldInstruction
+    public class WaitForSecondsRealtime : IEnumerator
     {
         float waitUntil = -1f;
-        public float waitTime { get; set; }
+        readonly float waitTime;
 
         public WaitForSecondsRealtime(float time)
         {
             waitTime = time;
         }
 
-        public override bool keepWaiting
+        internal bool keepWaiting
         {
             get
             {
@@ -50,9 +39,13 @@ namespace UnityEngine
                 return Time.unscaledTime < waitUntil;
             }
         }
+
+        object IEnumerator.Current { get { return null; } }
+        bool IEnumerator.MoveNext() { return keepWaiting; }
+        void IEnumerator.Reset() { }
     }
 
-    public sealed class Coroutine : YieldInstruction
+    internal sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();

@@ -47,7 +47,7 @@ namespace UnityEngine
                 nextFrame.Clear();
                 foreach (MonoBehaviour mb in Live<MonoBehaviour>())
                 {
-                    if (mb.awoken && !mb.started && mb.isActiveAndEnabled)
+                    if (mb.awoken && !mb.started && mb.enabled)
                     {
                         mb.started = true;
                         Call(mb, "Start", null);
@@ -96,14 +96,13 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Every live GameObject or component of type T on active objects, in creation order.
+        /// Every live GameObject or component of type T, in creation order.
         /// </summary>
         internal static List<T> Live<T>() where T : Object
         {
             List<T> found = new List<T>();
             foreach (GameObject go in objects.ToArray())
             {
-                if (!go.activeInHierarchy) continue;
                 if (go is T self) found.Add(self);
                 foreach (Component c in go.components.ToArray())
                     if (!c.destroyed && c is T t) found.Add(t);
@@ -126,13 +125,8 @@ namespace UnityEngine
 
         internal static void Added(Component c)
         {
-            if (loading || !c.gameObject.activeInHierarchy) { pendingAwake.Add(c); return; }
+            if (loading) { pendingAwake.Add(c); return; }
             Awake(c);
-        }
-
-        internal static void Activated(GameObject go)
-        {
-            if (!loading && go.activeInHierarchy) AwakePending();
         }
 
         internal static void EndLoad()
@@ -142,17 +136,14 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Awake for the components waiting on a load or on their object's activation.
+        /// Awake for the components made during a load.
         /// </summary>
         static void AwakePending()
         {
             foreach (Component c in pendingAwake.ToArray())
             {
-                if (!c.destroyed && c.gameObject.activeInHierarchy)
-                {
-                    pendingAwake.Remove(c);
-                    Awake(c);
-                }
+                pendingAwake.Remove(c);
+                if (!c.destroyed) Awake(c);
             }
         }
 
@@ -204,7 +195,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Sends a message without arguments to every enabled script on an active object.
+        /// Sends a message without arguments to every enabled live script.
         /// </summary>
         static void Message(string name)
         {
@@ -254,13 +245,12 @@ namespace UnityEngine
             catch (Exception e) { Debug.LogException(e); }
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             Coroutine co = new Coroutine { owner = owner };
             co.stack.Push(routine);
             coroutines.Add(co);
             Step(co);
-            return co;
         }
 
         static void StepCoroutines()
@@ -268,17 +258,16 @@ namespace UnityEngine
             foreach (Coroutine co in coroutines.ToArray())
             {
                 if (co.done) continue;
-                if (!co.owner || !co.owner.gameObject.activeInHierarchy) { co.done = true; continue; }
+                if (!co.owner) { co.done = true; continue; }
                 if (co.lastStepFrame == Time.frameCount) continue;
                 if (co.waitingOn is WaitForSeconds && Time.time < co.resumeAt) continue;
-                if (co.waitingOn is Coroutine inner && !inner.done) continue;
                 Step(co);
             }
             coroutines.RemoveAll(co => co.done);
         }
 
         /// <summary>
-        /// Runs the coroutine to its next yield. A nested IEnumerator (a CustomYieldInstruction
+        /// Runs the coroutine to its next yield. A nested IEnumerator (a WaitForSecondsRealtime
         /// too) runs inside it, one step a frame.
         /// </summary>
         static void Step(Coroutine co)
@@ -301,11 +290,11 @@ namespace UnityEngine
                     co.stack.Pop();
                     continue;
                 }
-                if (top is CustomYieldInstruction) return;
+                if (top is WaitForSecondsRealtime) return;
                 object yielded = top.Current;
-                if (yielded is CustomYieldInstruction custom)
+                if (yielded is WaitForSecondsRealtime realtime)
                 {
-                    if (custom.keepWaiting) co.stack.Push(custom);
+                    if (realtime.keepWaiting) co.stack.Push(realtime);
                     return;
                 }
                 if (yielded is IEnumerator nested)

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.GameObject, written for this project: objects are made into the loaded
-// scene, carry a tag and components, and are found by name or tag among the active ones.
+// scene, carry a tag and components, and are found by name or tag among the live ones.
 using System;
 using System.Collections.Generic;
 
@@ -8,18 +8,10 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        bool activeSelfValue = true;
 
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
         public GameObject gameObject { get { return this; } }
-        public bool activeSelf { get { return activeSelfValue; } }
-        public bool activeInHierarchy
-        {
-            get { return activeSelfValue && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
-        }
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -30,20 +22,9 @@ namespace UnityEngine
             Engine.Register(this);
         }
 
-        public void SetActive(bool value)
-        {
-            activeSelfValue = value;
-            if (value) Engine.Activated(this);
-        }
-
         public T AddComponent<T>() where T : Component
         {
-            return (T)AddComponent(typeof(T));
-        }
-
-        public Component AddComponent(Type type)
-        {
-            Component c = (Component)Activator.CreateInstance(type, true);
+            T c = (T)Activator.CreateInstance(typeof(T), true);
             c.gameObject = this;
             components.Add(c);
             Engine.Added(c);
@@ -52,14 +33,9 @@ namespace UnityEngine
 
         public T GetComponent<T>()
         {
-            return (T)(object)GetComponent(typeof(T));
-        }
-
-        public Component GetComponent(Type type)
-        {
             foreach (Component c in components)
-                if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            return null;
+                if (!c.destroyed && c is T found) return found;
+            return default(T);
         }
 
         /// <summary>
@@ -79,14 +55,14 @@ namespace UnityEngine
         public static GameObject Find(string name)
         {
             foreach (GameObject go in Engine.Objects())
-                if (go.name == name && go.activeInHierarchy) return go;
+                if (go.name == name) return go;
             return null;
         }
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
             foreach (GameObject go in Engine.Objects())
-                if (go.tag == tag && go.activeInHierarchy) return go;
+                if (go.tag == tag) return go;
             return null;
         }
 
@@ -94,7 +70,7 @@ namespace UnityEngine
         {
             List<GameObject> found = new List<GameObject>();
             foreach (GameObject go in Engine.Objects())
-                if (go.tag == tag && go.activeInHierarchy) found.Add(go);
+                if (go.tag == tag) found.Add(go);
             return found.ToArray();
         }
     }

@@ -16,9 +16,9 @@ namespace UnityEngine
         static Dictionary<string, KeyCode[]> axes;
 
         /// <summary>
-        /// The settings file; the host may point it elsewhere.
+        /// The settings file, copied beside the build.
         /// </summary>
-        public static string settingsPath = Path.Combine(AppContext.BaseDirectory, "ProjectSettings", "InputManager.txt");
+        static readonly string settingsPath = Path.Combine(AppContext.BaseDirectory, "ProjectSettings", "InputManager.txt");
 
         public static void HoldKey(KeyCode key) { held.Add(key); }
         public static void ReleaseKey(KeyCode key) { held.Remove(key); }

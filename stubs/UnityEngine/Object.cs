@@ -32,7 +32,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Every live component or GameObject of type T on active objects, in creation order.
+        /// Every live component or GameObject of type T, in creation order.
         /// </summary>
         public static T[] FindObjectsOfType<T>() where T : Object
         {
@@ -65,23 +65,10 @@ namespace UnityEngine
         {
             return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public enum HideFlags
     {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
-        HideAndDontSave = 61
+        DontSave
     }
 }

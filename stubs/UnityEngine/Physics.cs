@@ -1,6 +1,6 @@
 // Stand-ins for UnityEngine's colliders, Rigidbody and physics step, written for this project. A
 // box collider is an axis-aligned box around its object's position; rotation is not applied. Each
-// step, every pair of enabled colliders on active objects, one a trigger and one object with a
+// step, every pair of enabled colliders on live objects, one a trigger and one object with a
 // Rigidbody, gets OnTriggerEnter, OnTriggerStay or OnTriggerExit on both objects' scripts.
 using System.Collections.Generic;
 
@@ -8,10 +8,7 @@ namespace UnityEngine
 {
     public enum ForceMode
     {
-        Force = 0,
-        Acceleration = 5,
-        Impulse = 1,
-        VelocityChange = 2
+        Acceleration
     }
 
     public class Collider : Component
@@ -19,12 +16,11 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
 
-        internal virtual Vector3 Center { get { return transform.position; } }
         internal virtual Vector3 Size { get { return Vector3.zero; } }
 
         internal bool Overlaps(Collider other)
         {
-            Vector3 a = Center, b = other.Center, sa = Size, sb = other.Size;
+            Vector3 a = transform.position, b = other.transform.position, sa = Size, sb = other.Size;
             return Mathf.Abs(a.x - b.x) * 2f < sa.x + sb.x
                 && Mathf.Abs(a.y - b.y) * 2f < sa.y + sb.y
                 && Mathf.Abs(a.z - b.z) * 2f < sa.z + sb.z;
@@ -33,10 +29,8 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
 
-        internal override Vector3 Center { get { return transform.position + center; } }
         internal override Vector3 Size { get { return size; } }
     }
 
@@ -45,18 +39,14 @@ namespace UnityEngine
         Vector3 torque;
 
         public float maxAngularVelocity { get; set; } = 7f;
-        public Vector3 angularVelocity { get; set; }
+        public Vector3 angularVelocity { get; private set; }
 
         /// <summary>
         /// A torque in the body's own axes; it acts in the next physics step.
         /// </summary>
-        public void AddRelativeTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
+        public void AddRelativeTorque(Vector3 torque, ForceMode mode)
         {
-            Vector3 world = transform.rotation * torque;
-            if (mode == ForceMode.Impulse || mode == ForceMode.VelocityChange)
-                angularVelocity = Clamp(angularVelocity + world);
-            else
-                this.torque += world;
+            this.torque += transform.rotation * torque;
         }
 
         internal void Integrate(float dt)
@@ -74,7 +64,7 @@ namespace UnityEngine
         }
     }
 
-    public static class Physics
+    internal static class Physics
     {
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
@@ -118,7 +108,7 @@ namespace UnityEngine
 
         static bool Live(Collider c)
         {
-            return c && c.enabled && c.gameObject.activeInHierarchy;
+            return c && c.enabled;
         }
 
         static void Send(GameObject go, string message, Collider other)

@@ -32,7 +32,6 @@ namespace UnityEngine
                 }
                 return (Material[])instances.Clone();
             }
-            set { shared = (Material[])value.Clone(); instances = (Material[])value.Clone(); }
         }
 
         public Material material
@@ -42,7 +41,6 @@ namespace UnityEngine
                 if (shared.Length == 0) shared = new[] { new Material((Shader)null) { name = "Default-Material" } };
                 return materials[0];
             }
-            set { materials = new[] { value }; }
         }
     }
 
@@ -58,26 +56,22 @@ namespace UnityEngine
     {
         readonly Dictionary<int, float> floats = new Dictionary<int, float>();
 
-        public Shader shader { get; set; }
-        public Color color { get; set; } = Color.white;
+        public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
 
         public Material(Shader shader)
         {
-            this.shader = shader;
             name = shader == null ? "" : shader.name;
         }
 
-        public Material(Material source)
+        internal Material(Material source)
         {
-            shader = source.shader;
             color = source.color;
             name = source.name;
             foreach (KeyValuePair<int, float> f in source.floats) floats[f.Key] = f.Value;
         }
 
         public void SetFloat(int nameID, float value) { floats[nameID] = value; }
-        public float GetFloat(int nameID) { return floats.TryGetValue(nameID, out float v) ? v : 0f; }
-        public float GetFloat(string propertyName) { return GetFloat(Shader.PropertyToID(propertyName)); }
+        public float GetFloat(string propertyName) { return floats.TryGetValue(Shader.PropertyToID(propertyName), out float v) ? v : 0f; }
     }
 
     public class Shader : Object
@@ -121,9 +115,8 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
+        public void Stop() { }
     }
 
     public class Animator : Behaviour

@@ -12,9 +12,9 @@ namespace UnityEngine
         static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
 
         /// <summary>
-        /// The Resources folder; the host may point it elsewhere.
+        /// The Resources folder, copied beside the build.
         /// </summary>
-        public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
+        static readonly string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
         public static Object Load(string path)
         {
@@ -26,7 +26,7 @@ namespace UnityEngine
             return (T)Load(path, typeof(T));
         }
 
-        public static Object Load(string path, Type systemTypeInstance)
+        static Object Load(string path, Type systemTypeInstance)
         {
             if (loaded.TryGetValue((path, systemTypeInstance), out Object asset)) return asset;
             string dir = Path.Combine(root, Path.GetDirectoryName(path) ?? "");

@@ -4,13 +4,13 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public const float frameLength = 1f / 60f;
+        const float frameLength = 1f / 60f;
 
         public static float timeScale { get; set; } = 1f;
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
+        internal static float unscaledDeltaTime { get; set; }
         public static float time { get; internal set; }
-        public static float unscaledTime { get; internal set; }
+        internal static float unscaledTime { get; set; }
         public static int frameCount { get; internal set; }
 
         internal static void Advance()
