@@ -225,33 +225,32 @@ public static class Scenes
 
     static void Tile(string name, string tag, float x, float z)
     {
-        GameObject tile = Make(name, null, tag);
-        tile.transform.position = new Vector3(x, 0, z);
-        BoxCollider box = tile.AddComponent<BoxCollider>();
-        box.isTrigger = true;
-        box.size = new Vector3(10, 2, 10);
+        GameObject tile = Trigger(name, null, tag, new Vector3(x, 0, z), new Vector3(10, 2, 10));
         tile.AddComponent<MeshRenderer>();
         tile.AddComponent<MakeCount>();
     }
 
     static void Blocker(string tag, float x, float z, float width, float depth)
     {
-        GameObject blocker = Make(tag, null, tag);
-        blocker.transform.position = new Vector3(x, 0, z);
-        BoxCollider box = blocker.AddComponent<BoxCollider>();
-        box.isTrigger = true;
-        box.size = new Vector3(width, 4, depth);
-        blocker.AddComponent<Stopper>();
+        Trigger(tag, null, tag, new Vector3(x, 0, z), new Vector3(width, 4, depth)).AddComponent<Stopper>();
     }
 
     static GameObject Hazard(string name, Transform group, string tag, float x, float z)
     {
-        GameObject hazard = Make(name, group, tag);
-        hazard.transform.position = new Vector3(x, 1, z);
-        BoxCollider box = hazard.AddComponent<BoxCollider>();
+        return Trigger(name, group, tag, new Vector3(x, 1, z), new Vector3(6, 2, 6));
+    }
+
+    /// <summary>
+    /// An object with a trigger box of the given size at the given position.
+    /// </summary>
+    static GameObject Trigger(string name, Transform parent, string tag, Vector3 position, Vector3 size)
+    {
+        GameObject go = Make(name, parent, tag);
+        go.transform.position = position;
+        BoxCollider box = go.AddComponent<BoxCollider>();
         box.isTrigger = true;
-        box.size = new Vector3(6, 2, 6);
-        return hazard;
+        box.size = size;
+        return go;
     }
 
     static void Pickup<T>(string name, Transform group) where T : Component
