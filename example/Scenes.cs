@@ -162,13 +162,8 @@ public static class Scenes
         claw.AddComponent<Claw>();
         Pickup<Coin>("Coin_Pickup", groups[0]);
 
-        GameObject fire = Hazard("Fire", groups[1], "Fire1", 20, 0);
-        fire.GetComponent<BoxCollider>().enabled = false;
-        Fire flames = fire.AddComponent<Fire>();
-        flames.Fire_Src_1 = Source(fire, "Fire_On");
-        flames.Fire_Src_2 = Source(fire, "Fire_Off");
-        flames.Fire_Src_3 = Source(fire, "Fire_Loop");
-        Make("FireElement", fire.transform, "FireElement_1").AddComponent<ParticleSystem>();
+        Flames("Fire", groups[1], "Fire1", "FireElement_1", 20, 0);
+        Flames("Fire_2", groups[1], "Fire2", "FireElement_2", 30, 30);
         Pickup<Life>("Life_Pickup", groups[1]);
 
         GameObject freeze = Hazard("Freeze", groups[2], "Untagged", 20, 0);
@@ -251,6 +246,20 @@ public static class Scenes
         box.isTrigger = true;
         box.size = size;
         return go;
+    }
+
+    /// <summary>
+    /// A fire and its flames: Fire1 starts out, Fire2 starts burning.
+    /// </summary>
+    static void Flames(string name, Transform group, string tag, string element, float x, float z)
+    {
+        GameObject fire = Hazard(name, group, tag, x, z);
+        fire.GetComponent<BoxCollider>().enabled = tag == "Fire2";
+        Fire flames = fire.AddComponent<Fire>();
+        flames.Fire_Src_1 = Source(fire, "Fire_On");
+        flames.Fire_Src_2 = Source(fire, "Fire_Off");
+        flames.Fire_Src_3 = Source(fire, "Fire_Loop");
+        Make(element, fire.transform, element).AddComponent<ParticleSystem>();
     }
 
     static void Pickup<T>(string name, Transform group) where T : Component

@@ -46,7 +46,6 @@ public class AchieveBoard : MonoBehaviour
         // Controller B or Escape returns to the Title scene.
         if(InputManager.Bpress() || Input.GetKeyDown(KeyCode.Escape))
         {  
-            UI_Sound4();
             Exitframe2();
         }
       // Flags are reloaded every frame, so a badge unlocked while this screen is open updates

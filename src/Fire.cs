@@ -151,7 +151,7 @@ public class Fire : MonoBehaviour {
             {
                 Fire_Src_1.PlayOneShot(Fire_Clip_1, StageData.Slider2 * 0.45f * aud_reducer);
                 Fire_Src_3.Stop();
-                firee = GameObject.FindGameObjectsWithTag("FireElement_1");
+                firee = GameObject.FindGameObjectsWithTag("FireElement_2");
                 foreach (GameObject fir in firee)
                     fir.GetComponent<ParticleSystem>().Stop();
                 this.gameObject.GetComponent<BoxCollider>().enabled = false;
@@ -164,7 +164,7 @@ public class Fire : MonoBehaviour {
             {
                 Fire_Src_2.PlayOneShot(Fire_Clip_2, StageData.Slider2 * 0.45f * aud_reducer);
                 Fire_Src_3.Play();
-                firee = GameObject.FindGameObjectsWithTag("FireElement_1");
+                firee = GameObject.FindGameObjectsWithTag("FireElement_2");
                 foreach (GameObject fir in firee)
                     fir.GetComponent<ParticleSystem>().Play();
                 this.gameObject.GetComponent<BoxCollider>().enabled = true;

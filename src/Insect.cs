@@ -19,9 +19,8 @@ public class Insect : MonoBehaviour {
         GameObject GA = GameObject.Find("ThePlayer");
         anim1 = GA.GetComponent<Animator>();
         Prime = GA.GetComponent<Primary>();
-        // Resources.Load takes a path under a Resources folder without extension, so this full
-        // asset path yields no controller and sets null.
-        GetComponent<Animator>().runtimeAnimatorController = Resources.Load("/Assets/OurModels/Characters/Insect_Controller.controller") as RuntimeAnimatorController;
+        // Resources.Load takes a path under a Resources folder without extension.
+        GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Insect_Controller");
 	}
 	
 	void Update () {

@@ -551,7 +551,7 @@ public class UI_Game : MonoBehaviour {
 
 			ach_count = ach_count + Time.deltaTime;
 
-			if(PlayerProfile.Life_Data > 0)
+			if(PlayerProfile.Life_Data > 0 || StageData.SequenceLoader != PlayerProfile.Sequence_Data)
 			{
 				GameObject.Find("Retry_Paid").GetComponent<Button>().interactable = true;
 			}
@@ -1153,7 +1153,7 @@ public void RetryCmd()
 
 		if(StageData.BlockLoader != 0)
 		{
-			Score.Player_Save(PlayerProfile.Sequence_Data,PlayerProfile.Block_Data-1,PlayerProfile.Life_Data,PlayerProfile.Cards_Data);
+			Score.Player_Save(PlayerProfile.Sequence_Data,PlayerProfile.Block_Data-(StageData.SequenceLoader == PlayerProfile.Sequence_Data ? 1 : 0),PlayerProfile.Life_Data,PlayerProfile.Cards_Data);
 			Score.SaveQ(StageData.SequenceLoader, StageData.BlockLoader-1);
 		}
 	}
@@ -1194,7 +1194,7 @@ public void ToRetry()
 		}
 		else
 		{
-			Score.Player_Save(PlayerProfile.Sequence_Data,PlayerProfile.Block_Data+1,PlayerProfile.Life_Data,PlayerProfile.Cards_Data);
+			Score.Player_Save(PlayerProfile.Sequence_Data,PlayerProfile.Block_Data,PlayerProfile.Life_Data,PlayerProfile.Cards_Data);
 				Score.SaveQ(StageData.SequenceLoader, StageData.BlockLoader+1);
 
 				SceneManager.LoadScene(SceneManager.GetActiveScene ().name);
@@ -1932,7 +1932,8 @@ public void StopAnim_2()
 
 		/// <summary>
 		/// Rewarded coin flow. The reward, the cooldown stamp and the popup are only given on
-		/// ShowResult.Finished. A skipped or failed ad only restores input and time.
+		/// ShowResult.Finished. A skipped or failed ad only hides the overlay and restores input
+		/// and time.
 		/// </summary>
 		public IEnumerator ShowAdCoin() 
 		{
@@ -1953,11 +1954,13 @@ public void StopAnim_2()
 			switch(result) {
 				case ShowResult.Failed:
 					Debug.Log("Internet Error");
+					GameObject.Find("AdHolder").GetComponent<Image>().enabled = false;
 					Time.timeScale = 1f;
 					GameObject.Find("Canvas_5x5").GetComponent<GraphicRaycaster>().enabled = true;
 					break;
 				case ShowResult.Skipped:
 					Debug.Log("Played Skipped");
+					GameObject.Find("AdHolder").GetComponent<Image>().enabled = false;
 					Time.timeScale = 1f;
 					GameObject.Find("Canvas_5x5").GetComponent<GraphicRaycaster>().enabled = true;
 					break;
@@ -2002,11 +2005,13 @@ public void StopAnim_2()
 			switch(result) {
 				case ShowResult.Failed:
 					Debug.Log("Internet Error");
+					GameObject.Find("AdHolder").GetComponent<Image>().enabled = false;
 					GameObject.Find("Canvas_5x5").GetComponent<GraphicRaycaster>().enabled = true;
 					Time.timeScale = 1f;
 					break;
 				case ShowResult.Skipped:
 					Debug.Log("Played Skipped");
+					GameObject.Find("AdHolder").GetComponent<Image>().enabled = false;
 					GameObject.Find("Canvas_5x5").GetComponent<GraphicRaycaster>().enabled = true;
 					Time.timeScale = 1f;
 					break;

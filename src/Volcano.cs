@@ -234,11 +234,11 @@ public class Volcano : MonoBehaviour
 		}
 
     /// <summary>
-    /// Runs for any collider leaving, with no tag check. It hides the countdown and shows every
-    /// Skins renderer again.
+    /// When the player leaves, hides the countdown and shows every Skins renderer again.
     /// </summary>
     void OnTriggerExit(Collider Hero)
     {
+		if (Hero.tag != "Player") return;
 		GameObject[] Eyes;
 		Eyes      = GameObject.FindGameObjectsWithTag ("Skins");
 

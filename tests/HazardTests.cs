@@ -88,6 +88,7 @@ public class HazardTests
         foreach (string part in new[] { "Dress", "Hair", "Eyes", "Body" })
             foreach (Material material in Play.Get<SkinnedMeshRenderer>(part).materials)
                 Assert.Equal(new Color32(117, 191, 0, 255), (Color32)material.color);
+        Assert.Equal("Insect_Controller", Play.Get<Animator>("Insect").runtimeAnimatorController?.name);
     }
 
     /// <summary>Job 22: a coin or a life adds one to the saved count, plays its sound and confetti, and goes.</summary>
@@ -130,6 +131,19 @@ public class HazardTests
         Until(cycle + opens + 0.5f);
         Assert.True(Play.On("Canvas_Out"));
         Assert.Equal(reason, Reason());
+    }
+
+    /// <summary>Rule: Fire2 is out from 9 s and lights its own flames at 12 s; Fire1's stay out until 15 s.</summary>
+    [Fact]
+    public void EachFireSwitchesOnlyItsOwnFlames()
+    {
+        Level(1);
+        Until(9.1f);
+        Assert.False(Play.Get<BoxCollider>("Fire_2").enabled);
+        Until(12.1f);
+        Assert.True(Play.Get<BoxCollider>("Fire_2").enabled);
+        Assert.True(Play.Get<ParticleSystem>("FireElement_2").isPlaying);
+        Assert.False(Play.Get<ParticleSystem>("FireElement_1").isPlaying);
     }
 
     /// <summary>Rule: Freeze needs 2 s and Volcano 4 s inside; leaving earlier hides the countdown and restarts it.</summary>

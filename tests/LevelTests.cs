@@ -304,25 +304,33 @@ public class LevelTests
     }
 
     /// <summary>
-    /// Rule: on an earlier sequence the retry is free: the same block reloads without taking a
-    /// life.
+    /// Rule: on an earlier sequence the retry is free, with or without lives: the same block
+    /// reloads without taking a life, and losing there leaves the best progress as it was.
     /// </summary>
     [Fact]
     public void RetryIsFreeOnAnEarlierSequence()
     {
-        Play.Fresh();
-        Score.Player_Save(1, 0, 1, 0);
-        Play.Level(0, 2);
-        WalkToGoal();
-        Assert.True(Play.Get<Text>("Free Retry").enabled);
-        Assert.False(Play.Get<Text>("Retry With Life").enabled);
-        Assert.Equal("Retry_btn", Sprite("Retry_Paid"));
-        Assert.True(Play.Get<Button>("Retry_Paid").interactable);
+        foreach (int lives in new[] { 1, 0 })
+        {
+            Play.Fresh();
+            Score.Player_Save(1, 3, lives, 0);
+            Play.Level(0, 2);
+            WalkToGoal();
+            Host.Frames(1);
+            Assert.True(Play.Get<Text>("Free Retry").enabled);
+            Assert.False(Play.Get<Text>("Retry With Life").enabled);
+            Assert.Equal("Retry_btn", Sprite("Retry_Paid"));
+            Assert.True(Play.Get<Button>("Retry_Paid").interactable);
 
-        Host.Click("UI_Handler", "ToRetry");
-        Host.Frames(1);
-        Assert.False(Play.On("Canvas_Out"));
-        Assert.Equal(2, StageData.BlockLoader);
-        Assert.Equal((1, 0, 1), (PlayerProfile.Sequence_Data, PlayerProfile.Block_Data, PlayerProfile.Life_Data));
+            Host.Click("UI_Handler", "ToRetry");
+            Host.Frames(1);
+            Assert.False(Play.On("Canvas_Out"));
+            Assert.Equal(2, StageData.BlockLoader);
+            Assert.Equal((1, 3, lives), (PlayerProfile.Sequence_Data, PlayerProfile.Block_Data, PlayerProfile.Life_Data));
+
+            WalkToGoal();
+            Host.Click("UI_Handler", "ToSurrender");
+            Assert.Equal((1, 3), (PlayerProfile.Sequence_Data, PlayerProfile.Block_Data));
+        }
     }
 }

@@ -260,8 +260,8 @@ public class ShopTests
     }
 
     /// <summary>
-    /// A skipped or failed rewarded ad gives nothing and starts no cooldown; it only restores input
-    /// and time.
+    /// A skipped or failed rewarded ad gives nothing and starts no cooldown; it only hides its
+    /// overlay and restores input and time.
     /// </summary>
     [Fact]
     public void SkippedOrFailedAdsOnlyRestoreInputAndTime()
@@ -279,6 +279,7 @@ public class ShopTests
                 Assert.False(Raycasts);
                 Host.Frames(1);
                 Assert.True(Raycasts);
+                Assert.False(Play.Get<Image>("AdHolder").enabled);
                 Assert.Equal(1f, Time.timeScale);
                 Assert.Equal("0", Text("Card"));
                 Assert.Equal("0", Text("Life"));
