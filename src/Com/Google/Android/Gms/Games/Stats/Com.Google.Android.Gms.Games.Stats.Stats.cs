@@ -8,6 +8,6 @@ namespace Com.Google.Android.Gms.Games.Stats
 		/// <summary>
 		/// Returns a PendingResult, and the stats are available only after it completes.
 		/// </summary>
-		PendingResult<Stats_LoadPlayerStatsResult> loadPlayerStats (GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+		PendingResult<Stats_LoadPlayerStatsResult> loadPlayerStats (GoogleApiClient apiClient, bool forceReload);
 	}
 }
