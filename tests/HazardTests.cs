@@ -55,7 +55,7 @@ public class HazardTests
         return Play.Get<Image>("Failed_Reason").overrideSprite.name;
     }
 
-    /// <summary>Jobs 12-15 and 17-21: each hazard ends the run with its own reason on the lose screen.</summary>
+    /// <summary>Each hazard ends the run with its own reason on the lose screen.</summary>
     [Theory]
     [InlineData(0, "R2", "Claw")]
     [InlineData(1, "R2", "Flame")]
@@ -75,7 +75,7 @@ public class HazardTests
         Assert.Equal(reason, Reason());
     }
 
-    /// <summary>Job 16: the insect tints every material of the player green and stops it.</summary>
+    /// <summary>The insect tints every material of the player green and stops it.</summary>
     [Fact]
     public void InsectTintsThePlayerGreenAndStopsIt()
     {
@@ -91,7 +91,7 @@ public class HazardTests
         Assert.Equal("Insect_Controller", Play.Get<Animator>("Insect").runtimeAnimatorController?.name);
     }
 
-    /// <summary>Job 22: a coin or a life adds one to the saved count, plays its sound and confetti, and goes.</summary>
+    /// <summary>A coin or a life adds one to the saved count, plays its sound and confetti, and goes.</summary>
     [Theory]
     [InlineData(0, "Coin", "GameCoin", "Conf_Coin", "Card")]
     [InlineData(1, "Life", "GameLife", "Conf_Life", "Life")]

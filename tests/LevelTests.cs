@@ -30,7 +30,7 @@ public class LevelTests
     }
 
     /// <summary>
-    /// Job 5: the saved level's stage is set up (target, theme colour, its route only, canvases
+    /// The saved level's stage is set up (target, theme colour, its route only, canvases
     /// hidden); block 0 opens the story with game sound muted.
     /// </summary>
     [Fact]
@@ -53,7 +53,7 @@ public class LevelTests
     }
 
     /// <summary>
-    /// Job 6: Y and the skip buttons go story, intro, villain, play; offline notices show on their
+    /// Y and the skip buttons go story, intro, villain, play; offline notices show on their
     /// canvases; sound comes back; a player with stars skips the intro.
     /// </summary>
     [Fact]
@@ -82,7 +82,7 @@ public class LevelTests
     }
 
     /// <summary>
-    /// Job 7: arrow keys and the on-screen buttons turn and walk the player a block; nothing moves
+    /// Arrow keys and the on-screen buttons turn and walk the player a block; nothing moves
     /// once GameComplete is 1.
     /// </summary>
     [Fact]
@@ -112,7 +112,7 @@ public class LevelTests
     }
 
     /// <summary>
-    /// Job 8: a new block adds a step shown in Steps and takes the theme's visited colour; the
+    /// A new block adds a step shown in Steps and takes the theme's visited colour; the
     /// UnBlock tile and an edge blocker put the player back on the last block.
     /// </summary>
     [Fact]
@@ -141,7 +141,7 @@ public class LevelTests
     }
 
     /// <summary>
-    /// Job 9: the exact step count on Destiny wins: win canvas, three stars in under a minute,
+    /// The exact step count on Destiny wins: win canvas, three stars in under a minute,
     /// the total score and its report to the leaderboard.
     /// </summary>
     [Fact]
@@ -161,7 +161,7 @@ public class LevelTests
     }
 
     /// <summary>
-    /// Job 10: Next goes to the next block, block 7 to the next maze's block 0, best progress only
+    /// Next goes to the next block, block 7 to the next maze's block 0, best progress only
     /// moves forward, and after sequence 7 block 7 the credits play over a cleared stage and
     /// quitting ends the game.
     /// </summary>
@@ -200,7 +200,7 @@ public class LevelTests
     }
 
     /// <summary>
-    /// Job 11: a wrong count opens the lose screen with its reason; a paid retry reloads the same
+    /// A wrong count opens the lose screen with its reason; a paid retry reloads the same
     /// block for a life; with no life left Retry_Paid is off; surrender goes to Title.
     /// </summary>
     [Fact]

@@ -50,7 +50,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// Job 23: the panel opens after the countdown on line 0, tab 2 shows line 1, tab 3 asks for a
+    /// The panel opens after the countdown on line 0, tab 2 shows line 1, tab 3 asks for a
     /// coin and spending it shows the question.
     /// </summary>
     [Fact]
@@ -81,7 +81,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// Job 26: 160 stars unlock the nine star tiers, two on the first frame then one a frame, each
+    /// 160 stars unlock the nine star tiers, two on the first frame then one a frame, each
     /// saved and reported; the last level's flag stays off.
     /// </summary>
     [Fact]
@@ -105,7 +105,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// Job 26: winning sequence 7 block 7 unlocks the final achievement, and the star tier that
+    /// Winning sequence 7 block 7 unlocks the final achievement, and the star tier that
     /// the win reaches (19 + 3 stars) keeps it.
     /// </summary>
     [Fact]
@@ -132,7 +132,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// Job 27: the shop opens over a frozen game, every pack is asked for and answered unpaid with
+    /// The shop opens over a frozen game, every pack is asked for and answered unpaid with
     /// nothing given, no receipt is found, and Escape closes it.
     /// </summary>
     [Fact]
@@ -227,7 +227,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// Job 28: a finished rewarded ad blocks input while it plays, then adds a coin (or a life),
+    /// A finished rewarded ad blocks input while it plays, then adds a coin (or a life),
     /// shows the reward and turns its own button off for the hour.
     /// </summary>
     [Fact]
@@ -306,7 +306,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// Job 28: an odd block shows one ad, freezing input and time until it answers; the no-ads
+    /// An odd block shows one ad, freezing input and time until it answers; the no-ads
     /// pack and even blocks show none.
     /// </summary>
     [Fact]

@@ -15,7 +15,7 @@ using Xunit;
 public class TitleTests
 {
     /// <summary>
-    /// Job 1: a first start saves and shows the default settings; a new process shows the saved ones.
+    /// A first start saves and shows the default settings; a new process shows the saved ones.
     /// </summary>
     [Fact]
     public void FirstTitleStartSavesDefaultsAndLaterStartsLoadThem()
@@ -39,7 +39,7 @@ public class TitleTests
     }
 
     /// <summary>
-    /// Job 2: sign-in fails, "Offline" is logged, and the banner shows only with bannerflag on.
+    /// Sign-in fails, "Offline" is logged, and the banner shows only with bannerflag on.
     /// </summary>
     [Fact]
     public void OfflineSignInShowsTheBannerOnlyWithTheFlag()
@@ -57,7 +57,7 @@ public class TitleTests
     }
 
     /// <summary>
-    /// Job 3: the leaderboard helpers pass score and board to Social and log its answer.
+    /// The leaderboard helpers pass score and board to Social and log its answer.
     /// </summary>
     [Fact]
     public void LeaderboardHelpersReachSocialAndLogTheAnswer()
@@ -74,7 +74,7 @@ public class TitleTests
     }
 
     /// <summary>
-    /// Job 4: a badge is unlocked only for a positive flag; B or Escape clicks and returns to Title.
+    /// A badge is unlocked only for a positive flag; B or Escape clicks and returns to Title.
     /// </summary>
     [Fact]
     public void AchievementsBoardShowsBadgesAndReturnsToTitle()
@@ -97,7 +97,7 @@ public class TitleTests
     }
 
     /// <summary>
-    /// Job 24: pause, resume, the two sound toggles, soft retry and main menu.
+    /// Pause, resume, the two sound toggles, soft retry and main menu.
     /// </summary>
     [Fact]
     public void PauseMenuCommands()
@@ -141,7 +141,7 @@ public class TitleTests
     }
 
     /// <summary>
-    /// Job 25: pad and keyboard shortcuts in play, in the hint panel and in the pause menu.
+    /// Pad and keyboard shortcuts in play, in the hint panel and in the pause menu.
     /// </summary>
     [Fact]
     public void PadShortcutsForHintAndPause()
@@ -187,7 +187,7 @@ public class TitleTests
     }
 
     /// <summary>
-    /// Job 25: A leaves the win screen; on the lose screen A retries if Retry_Paid is on, X gives up.
+    /// A leaves the win screen; on the lose screen A retries if Retry_Paid is on, X gives up.
     /// </summary>
     [Fact]
     public void PadShortcutsForWinAndLose()
@@ -217,7 +217,7 @@ public class TitleTests
     }
 
     /// <summary>
-    /// Job 29: the 5x5 maze music loops at the music slider times 0.3.
+    /// The 5x5 maze music loops at the music slider times 0.3.
     /// </summary>
     [Fact]
     public void MazeMusicLoopsAtItsShareOfTheMusicSlider()
@@ -231,7 +231,7 @@ public class TitleTests
     }
 
     /// <summary>
-    /// Job 30: WASD orbit 50 units/s, UP walker 8 units/s; the timer canvas starts hidden, keeps its turn.
+    /// WASD orbit 50 units/s, UP walker 8 units/s; the timer canvas starts hidden, keeps its turn.
     /// </summary>
     [Fact]
     public void SampleMoversAndTimerCanvas()
@@ -262,7 +262,7 @@ public class TitleTests
     }
 
     /// <summary>
-    /// Job 31: the arrow keys spin the wheel; its _MotionAmount stays within 0.25 either way.
+    /// The arrow keys spin the wheel; its _MotionAmount stays within 0.25 either way.
     /// </summary>
     [Fact]
     public void WheelMotionAmountIsClamped()
@@ -279,7 +279,7 @@ public class TitleTests
     }
 
     /// <summary>
-    /// Job 31: one cached material per shader, an unknown shader throws, Dispose destroys and forgets.
+    /// One cached material per shader, an unknown shader throws, Dispose destroys and forgets.
     /// </summary>
     [Fact]
     public void MaterialFactoryCachesAndDisposes()
@@ -297,7 +297,7 @@ public class TitleTests
     }
 
     /// <summary>
-    /// Job 32: the members of the Play Games API types under src/ resolve.
+    /// The members of the Play Games API types under src/ resolve.
     /// </summary>
     [Fact]
     public void PlayGamesApiSignaturesResolve()
