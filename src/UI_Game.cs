@@ -10,20 +10,19 @@ using System;
 
 public class UI_Game : MonoBehaviour {
 
-	private Canvas L1;
-	private Canvas L3;
-	private Canvas L4;
-	private Canvas L5;
+	private Canvas PauseCanvas;
+	private Canvas WinCanvas;
+	private Canvas LoseCanvas;
+	private Canvas HintCanvas;
 
-	private Canvas L6;
-	private Canvas L7;
-	private Canvas L8;
-	private Canvas L9;
+	private Canvas StoryCanvas;
+	private Canvas IntroCanvas;
+	private Canvas VillainCanvas;
+	private Canvas GameCanvas;
 	private Canvas L10;
-	private Canvas L11;
-	private Canvas C7;
+	private Canvas BuyCanvas;
+	private Canvas EndCanvas;
 
-	private GameObject GG;
 	private GameObject PR_GO;
 
 
@@ -48,8 +47,8 @@ public class UI_Game : MonoBehaviour {
 
 	private int HintSelect;
 
-	private Camera FP;
-	private Camera UP;
+	private Camera MazeCamera;
+	private Camera UICamera;
 
 	//Timer//
 
@@ -106,38 +105,33 @@ public class UI_Game : MonoBehaviour {
 	void Start () 
 	{
 		//Finding
-		GG = GameObject.Find("Canvas_Pause");
-			L1 = GG.GetComponent<Canvas>();
+		PauseCanvas = GameObject.Find("Canvas_Pause").GetComponent<Canvas>();
 
-		GG = GameObject.Find("Canvas_NextStage");
-			L3 = GG.GetComponent<Canvas>();
+		WinCanvas = GameObject.Find("Canvas_NextStage").GetComponent<Canvas>();
 
-		GG = GameObject.Find("Canvas_Out");
-			L4 = GG.GetComponent<Canvas>();
+		LoseCanvas = GameObject.Find("Canvas_Out").GetComponent<Canvas>();
 		
-		GG = GameObject.Find("Canvas_Story");
-			L5 = GG.GetComponent<Canvas>();
+		HintCanvas = GameObject.Find("Canvas_Story").GetComponent<Canvas>();
 
-		GG = GameObject.Find("Canvas_Anim");
-			L6 = GG.GetComponent<Canvas>();
+		StoryCanvas = GameObject.Find("Canvas_Anim").GetComponent<Canvas>();
 
-		L6.enabled = false;//Turn off coincide 2 Animation Story
+		StoryCanvas.enabled = false;//Turn off coincide 2 Animation Story
 
-		L1.enabled = false; // Turn off co-incides 1 Pause Menu
-		L3.enabled = false; // Turn off co-incides 3 WN
-		L4.enabled = false; // Turn off co-incides 4 Out Failed
-		L5.enabled = false; // Turn off co-incides 5 Assist Menu
+		PauseCanvas.enabled = false; // Turn off co-incides 1 Pause Menu
+		WinCanvas.enabled = false; // Turn off co-incides 3 WN
+		LoseCanvas.enabled = false; // Turn off co-incides 4 Out Failed
+		HintCanvas.enabled = false; // Turn off co-incides 5 Assist Menu
 
 		PlayedTime = 0;
 		
 		shownAd = 0;
 		purchaseFlag = true;
 		//Find
-			L7 = GameObject.Find("Canvas_Desc").GetComponent<Canvas>();
+			IntroCanvas = GameObject.Find("Canvas_Desc").GetComponent<Canvas>();
 			
-			L8 = GameObject.Find("Canvas_Villain").GetComponent<Canvas>();
-		L7.enabled = false;
-		L8.enabled = false;
+			VillainCanvas = GameObject.Find("Canvas_Villain").GetComponent<Canvas>();
+		IntroCanvas.enabled = false;
+		VillainCanvas.enabled = false;
 
 
 		Time.timeScale = 1f;
@@ -159,62 +153,62 @@ public class UI_Game : MonoBehaviour {
 		
 		GameObject.Find("Skip_Tuts_9").GetComponent<Button>().image.overrideSprite = Resources.Load<Sprite>("Pause");  
 
-		// FP is the gameplay camera for this maze size. A scene name not listed here leaves FP
-		// null, and Start then fails at FP.enabled.
+		// MazeCamera is the gameplay camera for this maze size. A scene name not listed here
+		// leaves it null, and Start then fails at MazeCamera.enabled.
 		if(SceneManager.GetActiveScene().name == "Maze_5x5")
 		{
-		  FP = GameObject.Find("Camera_5x5").GetComponent<Camera>();
+		  MazeCamera = GameObject.Find("Camera_5x5").GetComponent<Camera>();
 		}
 		else if(SceneManager.GetActiveScene().name == "Maze_6x6")
 		{
-		  FP = GameObject.Find("Camera_6x6").GetComponent<Camera>();
+		  MazeCamera = GameObject.Find("Camera_6x6").GetComponent<Camera>();
 		}
 		else if(SceneManager.GetActiveScene().name == "Maze_7x7")
 		{
-		  FP = GameObject.Find("Camera_7x7").GetComponent<Camera>();
+		  MazeCamera = GameObject.Find("Camera_7x7").GetComponent<Camera>();
 		}
 		else if(SceneManager.GetActiveScene().name == "Maze_8x8")
 		{
-		  FP = GameObject.Find("Camera_8x8").GetComponent<Camera>();
+		  MazeCamera = GameObject.Find("Camera_8x8").GetComponent<Camera>();
 		}
 		else if(SceneManager.GetActiveScene().name == "Maze_9x9")
 		{
-		  FP = GameObject.Find("Camera_9x9").GetComponent<Camera>();
+		  MazeCamera = GameObject.Find("Camera_9x9").GetComponent<Camera>();
 		}
 		else if(SceneManager.GetActiveScene().name == "Maze_10x10")
 		{
-		  FP = GameObject.Find("Camera_10x10").GetComponent<Camera>();
+		  MazeCamera = GameObject.Find("Camera_10x10").GetComponent<Camera>();
 		}
 		else if(SceneManager.GetActiveScene().name == "Maze_11x11")
 		{
-		  FP = GameObject.Find("Camera_11x11").GetComponent<Camera>();
+		  MazeCamera = GameObject.Find("Camera_11x11").GetComponent<Camera>();
 		}
 		else if(SceneManager.GetActiveScene().name == "Maze_12x12")
 		{
 		  // The 12x12 scene is the last one, so only it sets up the ending video and the credits
-		  // canvas, C7.
-		  FP = GameObject.Find("Camera_12x12").GetComponent<Camera>();
+		  // canvas.
+		  MazeCamera = GameObject.Find("Camera_12x12").GetComponent<Camera>();
 		  
 
 		GameObject.Find("End_Video").GetComponent<VideoPlayer>().Stop();
 
 		GameObject.Find("Video_4").GetComponent<MeshRenderer>().enabled = false;
 		
-		C7 = GameObject.Find("Canvas_End").GetComponent<Canvas>();
+		EndCanvas = GameObject.Find("Canvas_End").GetComponent<Canvas>();
 		
-		C7.enabled=false;
+		EndCanvas.enabled=false;
 
 		}
 
-		UP = GameObject.Find("UI_Cam").GetComponent<Camera>();
+		UICamera = GameObject.Find("UI_Cam").GetComponent<Camera>();
 
-		L9 = GameObject.Find("Canvas_5x5").GetComponent<Canvas>();
+		GameCanvas = GameObject.Find("Canvas_5x5").GetComponent<Canvas>();
 		
-		L9.enabled = true;
+		GameCanvas.enabled = true;
 
 		
-		L11 = GameObject.Find("Canvas_Buy").GetComponent<Canvas>();
-		L11.enabled = false;
+		BuyCanvas = GameObject.Find("Canvas_Buy").GetComponent<Canvas>();
+		BuyCanvas.enabled = false;
 
 		
 
@@ -242,8 +236,8 @@ public class UI_Game : MonoBehaviour {
 
 		TempSave.TLoad();
 
-			FP.enabled = true;
-			UP.enabled = false;
+			MazeCamera.enabled = true;
+			UICamera.enabled = false;
 		// midsave keeps the player's game-sound level before the story mutes it. StopAnim_3 writes
 		// it back when gameplay starts.
 		midsave = StageData.Slider2; 
@@ -254,13 +248,13 @@ public class UI_Game : MonoBehaviour {
 		{		
 		  
 		  //Loading Lines
-		  L6.enabled = true;
+		  StoryCanvas.enabled = true;
 		  TempSave.SSave(StageData.Graphics, StageData.Slider1, 0, StageData.Slider3);
 		  TempSave.SLoad();
 
-		  FP.enabled = false;
-		  UP.enabled = true;
-		  L9.enabled = false;
+		  MazeCamera.enabled = false;
+		  UICamera.enabled = true;
+		  GameCanvas.enabled = false;
 
 		GameObject.Find("Seq_Story_1").GetComponent<VideoPlayer>().Play();
 
@@ -324,8 +318,7 @@ public class UI_Game : MonoBehaviour {
 
 			// The credits canvas renders through the UI camera, because Gameover swaps the
 			// cameras.
-			Camera blah = GameObject.Find("UI_Cam").GetComponent<Camera>();
-			GameObject.Find("Canvas_End").GetComponent<Canvas>().worldCamera = blah;
+			GameObject.Find("Canvas_End").GetComponent<Canvas>().worldCamera = GameObject.Find("UI_Cam").GetComponent<Camera>();
 			GameObject.Find("End_Video").GetComponent<VideoPlayer>().clip = Resources.Load<VideoClip>("Videos/Credit");
 		}
 		GameObject.Find("Seq_Story_2").GetComponent<VideoPlayer>().source = VideoSource.Url;
@@ -563,7 +556,7 @@ public class UI_Game : MonoBehaviour {
 			// Hint countdown. LoadHinting only advances while no story, description, villain, hint
 			// or buy canvas is open, so the three seconds start once the intro videos are gone.
 			// Pause, Hint and Buy stay locked until then.
-			if(LoadHinting <= HintTimer && !L5.enabled && !L6.enabled && !L7.enabled && !L8.enabled && !L11.enabled)
+			if(LoadHinting <= HintTimer && !HintCanvas.enabled && !StoryCanvas.enabled && !IntroCanvas.enabled && !VillainCanvas.enabled && !BuyCanvas.enabled)
 			{
 
 				
@@ -577,7 +570,7 @@ public class UI_Game : MonoBehaviour {
 				GameObject.Find("Buy").GetComponent<Button>().interactable = false;
 				
 			}
-			else if(LoadHinting > HintTimer && !L5.enabled && !L6.enabled && !L7.enabled && !L8.enabled && !L11.enabled && buttonchecker == 0)
+			else if(LoadHinting > HintTimer && !HintCanvas.enabled && !StoryCanvas.enabled && !IntroCanvas.enabled && !VillainCanvas.enabled && !BuyCanvas.enabled && buttonchecker == 0)
 			{
 				GameObject.Find("LoadHinter").GetComponent<Text>().enabled = false;
 				GameObject.Find("HintImager").GetComponent<Image>().enabled = false;
@@ -624,14 +617,14 @@ public class UI_Game : MonoBehaviour {
 
 			// B opens pause only from plain gameplay: no overlay may be open and the hint
 			// countdown must have finished.
-			if(InputManager.Bpress() && L1.enabled == false  && L3.enabled == false && L4.enabled == false && L5.enabled == false
-			 && L6.enabled == false && L7.enabled == false && L8.enabled == false && L11.enabled == false && buttonchecker == 1)
+			if(InputManager.Bpress() && PauseCanvas.enabled == false  && WinCanvas.enabled == false && LoseCanvas.enabled == false && HintCanvas.enabled == false
+			 && StoryCanvas.enabled == false && IntroCanvas.enabled == false && VillainCanvas.enabled == false && BuyCanvas.enabled == false && buttonchecker == 1)
 			{
 				UI_Sound_2();
 				PauseCmd();
 			}
 
-			if(L1.enabled == true)
+			if(PauseCanvas.enabled == true)
 			{
 				if(InputManager.Apress() || Input.GetKeyDown(KeyCode.Escape))
 				{
@@ -661,16 +654,16 @@ public class UI_Game : MonoBehaviour {
 			}
 
 			// X opens the hint panel from gameplay, and also from the hint or confirm panel. The
-			// story and villain canvases, L7 and L8, are not excluded here.
-			if(InputManager.Xpress() && L1.enabled == false  && L3.enabled == false && L4.enabled == false
-			 && L6.enabled == false  && L11.enabled == false && buttonchecker == 1)
+			// intro and villain canvases are not excluded here.
+			if(InputManager.Xpress() && PauseCanvas.enabled == false  && WinCanvas.enabled == false && LoseCanvas.enabled == false
+			 && StoryCanvas.enabled == false  && BuyCanvas.enabled == false && buttonchecker == 1)
 			{
 				UI_Sound_2();
 				ToHint();
 			}
 	    
 
-			if(L5.enabled == true)
+			if(HintCanvas.enabled == true)
 			{
 
 				if(InputManager.Bpress() || Input.GetKeyDown(KeyCode.Escape))
@@ -751,7 +744,7 @@ public class UI_Game : MonoBehaviour {
 
 			}
 
-			if(L3.enabled == true)
+			if(WinCanvas.enabled == true)
 			{
 				if(InputManager.Apress())
 				{
@@ -770,7 +763,7 @@ public class UI_Game : MonoBehaviour {
 				}
 			}
 
-			if(L4.enabled == true)
+			if(LoseCanvas.enabled == true)
 			{
 				if(InputManager.Xpress() && GameObject.Find("Surrender_Lose").GetComponent<Button>().interactable)
 				{
@@ -787,8 +780,8 @@ public class UI_Game : MonoBehaviour {
 
 			// timeswap debounces Y to one story skip per timeSpace (0.2 s). Without it, one held
 			// press could skip several videos in a row.
-			if(L6.enabled == true && L1.enabled == false && L3.enabled == false && L4.enabled == false && L5.enabled == false 
-			&& L7.enabled == false && L11.enabled == false && L8.enabled == false && InputManager.Ypress() && Time.time >= timeswap)
+			if(StoryCanvas.enabled == true && PauseCanvas.enabled == false && WinCanvas.enabled == false && LoseCanvas.enabled == false && HintCanvas.enabled == false 
+			&& IntroCanvas.enabled == false && BuyCanvas.enabled == false && VillainCanvas.enabled == false && InputManager.Ypress() && Time.time >= timeswap)
 			{
 				
 				UI_Sound_2();
@@ -796,12 +789,12 @@ public class UI_Game : MonoBehaviour {
 				timeswap = Time.time + timeSpace;
 			}
 
-			if(L7.enabled == true && L1.enabled == false  && L3.enabled == false && L4.enabled == false && L5.enabled == false && 
-              L11.enabled == false && L6.enabled == false && L8.enabled == false)
+			if(IntroCanvas.enabled == true && PauseCanvas.enabled == false  && WinCanvas.enabled == false && LoseCanvas.enabled == false && HintCanvas.enabled == false && 
+              BuyCanvas.enabled == false && StoryCanvas.enabled == false && VillainCanvas.enabled == false)
 			{
-				// farar is recreated at 0 on every frame. It only keeps one B press from toggling
+				// toggled is recreated at 0 on every frame. It only keeps one B press from toggling
 				// the video twice within the same frame.
-				int farar = 0;
+				int toggled = 0;
 				if(InputManager.Ypress() && Time.time >= timeswap)
 				{
 					UI_Sound_2();
@@ -813,15 +806,15 @@ public class UI_Game : MonoBehaviour {
 				{
 					UI_Sound_2();
 					VideoPlayer VPP = GameObject.Find("Seq_Story_2").GetComponent<VideoPlayer>();
-					if(VPP.isPlaying && farar == 0)
+					if(VPP.isPlaying && toggled == 0)
 					{
 						PauseVideo2(0);
-						farar++;
+						toggled++;
 					}
-					else if(!VPP.isPlaying && farar == 0)
+					else if(!VPP.isPlaying && toggled == 0)
 					{
 						PauseVideo2(1);
-						farar++;
+						toggled++;
 					}
 					
 				}
@@ -829,14 +822,14 @@ public class UI_Game : MonoBehaviour {
 				if(estak >= estim)
 				{
 					estak = 0;
-					farar = 0;
+					toggled = 0;
 				}
 
 				estak = estak + Time.time;
 			}
 
-			if(L8.enabled == true  && L1.enabled == false  && L3.enabled == false && L4.enabled == false && L5.enabled == false && 
-              L11.enabled == false && L6.enabled == false && L7.enabled == false)
+			if(VillainCanvas.enabled == true  && PauseCanvas.enabled == false  && WinCanvas.enabled == false && LoseCanvas.enabled == false && HintCanvas.enabled == false && 
+              BuyCanvas.enabled == false && StoryCanvas.enabled == false && IntroCanvas.enabled == false)
 			{
 				if(InputManager.Ypress() && Time.time >= timeswap) 
 				{
@@ -846,17 +839,17 @@ public class UI_Game : MonoBehaviour {
 				}
 			}
 
-			// The credits canvas C7 is only looked up in Start for Maze_12x12. The scene-name test
-			// comes first, so C7 is never read in other scenes.
-			if(SceneManager.GetActiveScene().name == "Maze_12x12" && C7.enabled == true && L6.enabled == false
-			 && L1.enabled == false && L3.enabled == false && L4.enabled == false && L5.enabled == false
-			        && L11.enabled == false)
+			// EndCanvas is only looked up in Start for Maze_12x12. The scene-name test comes first,
+			// so EndCanvas is never read in other scenes.
+			if(SceneManager.GetActiveScene().name == "Maze_12x12" && EndCanvas.enabled == true && StoryCanvas.enabled == false
+			 && PauseCanvas.enabled == false && WinCanvas.enabled == false && LoseCanvas.enabled == false && HintCanvas.enabled == false
+			        && BuyCanvas.enabled == false)
 			{
-				L1.enabled = false;
-				L3.enabled = false;
-				L4.enabled = false;
-				L5.enabled = false;
-				L6.enabled = false;
+				PauseCanvas.enabled = false;
+				WinCanvas.enabled = false;
+				LoseCanvas.enabled = false;
+				HintCanvas.enabled = false;
+				StoryCanvas.enabled = false;
 
 
 				if(InputManager.Ypress()) 
@@ -868,8 +861,8 @@ public class UI_Game : MonoBehaviour {
 
 
 			// Y opens the buy canvas from gameplay, but only once the hint countdown has finished.
-			if(InputManager.Ypress() && L1.enabled == false && L3.enabled == false && L4.enabled == false && L5.enabled == false && 
-            L6.enabled == false && L7.enabled == false && L8.enabled == false && buttonchecker == 1)
+			if(InputManager.Ypress() && PauseCanvas.enabled == false && WinCanvas.enabled == false && LoseCanvas.enabled == false && HintCanvas.enabled == false && 
+            StoryCanvas.enabled == false && IntroCanvas.enabled == false && VillainCanvas.enabled == false && buttonchecker == 1)
 				{
 					UI_Sound_2();
 					
@@ -878,7 +871,7 @@ public class UI_Game : MonoBehaviour {
 				}
 
 
-			if(L11.enabled == true)
+			if(BuyCanvas.enabled == true)
 			{
 				if(InputManager.Bpress() || Input.GetKeyDown(KeyCode.Escape))
 				{
@@ -910,10 +903,10 @@ public class UI_Game : MonoBehaviour {
 
 			// Whole hours since the last rewarded coin. The cast truncates, so 59 minutes gives 0
 			// and keeps the button off, while 61 minutes gives 1.
-			int blah2 = (int) CoolDown.TotalHours;
+			int coinHours = (int) CoolDown.TotalHours;
 			// LoadHinting > 2 also keeps the ad buttons off during the first seconds of the level,
 			// while the hint countdown is still running.
-			if( blah2 >= 1 && (LoadHinting > 2) )
+			if( coinHours >= 1 && (LoadHinting > 2) )
 			{
 				GameObject.Find("GetCoin").GetComponent<Button>().interactable = true;
 			}
@@ -928,8 +921,8 @@ public class UI_Game : MonoBehaviour {
 			CoolDown =(present-past2);
 
 			// Same hourly rule for lives, measured from SaveTime2.
-			int blah3 = (int) CoolDown.TotalHours;
-			if(blah3 >= 1 && (LoadHinting > 2))
+			int lifeHours = (int) CoolDown.TotalHours;
+			if(lifeHours >= 1 && (LoadHinting > 2))
 			{
 				GameObject.Find("GetLife").GetComponent<Button>().interactable = true;
 			}
@@ -944,7 +937,7 @@ public class UI_Game : MonoBehaviour {
 	{
 		// The story videos stream from a URL, so the offline notice for panel 4 follows network
 		// reachability while the first story canvas is open.
-		if(L6.enabled == true)
+		if(StoryCanvas.enabled == true)
 		{
 
 			if (Application.internetReachability == NetworkReachability.NotReachable) 
@@ -958,9 +951,9 @@ public class UI_Game : MonoBehaviour {
 
 		}
 
-		// Same offline notice, panel 5, for the intro video canvas L7.
-		if( L7.enabled == true  && L1.enabled == false  && L3.enabled == false && L4.enabled == false && L5.enabled == false && 
-              L11.enabled == false && L6.enabled == false && L8.enabled == false)
+		// Same offline notice, panel 5, for the intro video canvas.
+		if( IntroCanvas.enabled == true  && PauseCanvas.enabled == false  && WinCanvas.enabled == false && LoseCanvas.enabled == false && HintCanvas.enabled == false && 
+              BuyCanvas.enabled == false && StoryCanvas.enabled == false && VillainCanvas.enabled == false)
 		{
 
 			if (Application.internetReachability == NetworkReachability.NotReachable) 
@@ -1015,20 +1008,20 @@ public class UI_Game : MonoBehaviour {
 
 
 /// <summary>
-/// Every overlay method sets all of L1 to L11 at once, so only one menu is visible. timeScale 0
-/// freezes the maze behind it.
+/// Every overlay method sets all the overlay canvases at once, so only one menu is visible.
+/// timeScale 0 freezes the maze behind it.
 /// </summary>
 public void PauseCmd() 
 	{	
 		
 
-		L1.enabled = true;
-		L3.enabled = false;
-		L4.enabled = false;
-		L5.enabled = false;
-		L7.enabled = false;
-		L8.enabled = false;
-		L11.enabled = false;
+		PauseCanvas.enabled = true;
+		WinCanvas.enabled = false;
+		LoseCanvas.enabled = false;
+		HintCanvas.enabled = false;
+		IntroCanvas.enabled = false;
+		VillainCanvas.enabled = false;
+		BuyCanvas.enabled = false;
 
 		Time.timeScale = 0f;
 		GameObject.Find("Right_Dir").GetComponent<Image>().enabled = false;
@@ -1047,13 +1040,13 @@ public void ResumeCmd()
 	{	
 		
 
-		L1.enabled = false;
-		L3.enabled = false;
-		L4.enabled = false;
-		L5.enabled = false;
-		L7.enabled = false;
-		L8.enabled = false;
-		L11.enabled = false;
+		PauseCanvas.enabled = false;
+		WinCanvas.enabled = false;
+		LoseCanvas.enabled = false;
+		HintCanvas.enabled = false;
+		IntroCanvas.enabled = false;
+		VillainCanvas.enabled = false;
+		BuyCanvas.enabled = false;
 
 		Time.timeScale = 1f;
 		GameObject.Find("Right_Dir").GetComponent<Image>().enabled = true;
@@ -1077,13 +1070,13 @@ public void RetryCmd()
 		SA.GameLostMusic();
 		
 
-		L1.enabled = false;
-		L3.enabled = false;
-		L4.enabled = true;
-		L5.enabled = false;
-		L7.enabled = false;
-		L8.enabled = false;
-		L11.enabled = false;
+		PauseCanvas.enabled = false;
+		WinCanvas.enabled = false;
+		LoseCanvas.enabled = true;
+		HintCanvas.enabled = false;
+		IntroCanvas.enabled = false;
+		VillainCanvas.enabled = false;
+		BuyCanvas.enabled = false;
 		
 		GameObject.Find("Right_Dir").GetComponent<Image>().enabled = false;
 		GameObject.Find("Left_Dir").GetComponent<Image>().enabled = false;
@@ -1228,13 +1221,13 @@ public void ToWin()
 		
 
 		Time.timeScale = 0f;
-		L1.enabled = false;
-		L3.enabled = true;
-		L4.enabled = false;
-		L5.enabled = false;
-		L7.enabled = false;
-		L8.enabled = false;
-		L11.enabled = false;
+		PauseCanvas.enabled = false;
+		WinCanvas.enabled = true;
+		LoseCanvas.enabled = false;
+		HintCanvas.enabled = false;
+		IntroCanvas.enabled = false;
+		VillainCanvas.enabled = false;
+		BuyCanvas.enabled = false;
 
 		//PlayedTime
 
@@ -1398,19 +1391,17 @@ public void WinMove()
 public void ToHint() 
 	{
 		EventSystem.current.SetSelectedGameObject(GameObject.Find("Hint_1"));
-		L1.enabled = false;
-		L3.enabled = false;
-		L4.enabled = false;
-		L5.enabled = true;
-		L7.enabled = false;
-		L8.enabled = false;
-		L11.enabled = false;
+		PauseCanvas.enabled = false;
+		WinCanvas.enabled = false;
+		LoseCanvas.enabled = false;
+		HintCanvas.enabled = true;
+		IntroCanvas.enabled = false;
+		VillainCanvas.enabled = false;
+		BuyCanvas.enabled = false;
 
 		Time.timeScale = 0f;
 
-		GameObject BackS = GameObject.FindGameObjectWithTag("Hints");
-		Text BackD = BackS.GetComponent<Text>();
-		BackD.text =  Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 0];
+		GameObject.FindGameObjectWithTag("Hints").GetComponent<Text>().text =  Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 0];
 		
 		GameObject.Find("Canvas_Sure").GetComponent<Canvas>().enabled = false;
 
@@ -1435,9 +1426,7 @@ public void ToHint()
 	{
 		EventSystem.current.SetSelectedGameObject(GameObject.Find("Hint_1"));
 
-		GameObject BackS = GameObject.FindGameObjectWithTag("Hints");
-		Text BackD = BackS.GetComponent<Text>();
-		BackD.text =  Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 0];
+		GameObject.FindGameObjectWithTag("Hints").GetComponent<Text>().text =  Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 0];
 		
 		GameObject.Find("Hint_1").GetComponent<Button>().image.overrideSprite = Resources.Load<Sprite> ("hint_1_on");
 		GameObject.Find("Hint_2").GetComponent<Button>().image.overrideSprite = Resources.Load<Sprite> ("hint_2_off");
@@ -1450,9 +1439,7 @@ public void ToHint()
 	{
 		EventSystem.current.SetSelectedGameObject(GameObject.Find("Hint_2"));
 
-		GameObject BackS = GameObject.FindGameObjectWithTag("Hints");
-		Text BackD = BackS.GetComponent<Text>();
-		BackD.text =  Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 1];
+		GameObject.FindGameObjectWithTag("Hints").GetComponent<Text>().text =  Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 1];
 		
 		GameObject.Find("Hint_1").GetComponent<Button>().image.overrideSprite = Resources.Load<Sprite> ("hint_1_off");
 		GameObject.Find("Hint_2").GetComponent<Button>().image.overrideSprite = Resources.Load<Sprite> ("hint_2_on");
@@ -1503,9 +1490,9 @@ public void ToHint()
 
 			GameObject.Find("Canvas_Story").GetComponent<Canvas>().enabled = true;
 
-			confload_1 WANN = GameObject.Find("Conf_1_Solid").GetComponent<confload_1>();
+			confload_1 confetti = GameObject.Find("Conf_1_Solid").GetComponent<confload_1>();
  
-            WANN.Conf_on();
+            confetti.Conf_on();
 
 
 			if(PlayerProfile.Cards_Data > 0)
@@ -1527,9 +1514,7 @@ public void ToHint()
 		GameObject.Find("Canvas_Sure").GetComponent<Canvas>().enabled = false;
 			GameObject.Find("Canvas_Story").GetComponent<Canvas>().enabled = true;
 
-			GameObject BackS = GameObject.FindGameObjectWithTag("Hints");
-			Text BackD = BackS.GetComponent<Text>();
-			BackD.text = Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 2];
+			GameObject.FindGameObjectWithTag("Hints").GetComponent<Text>().text = Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 2];
 	}
 
 	public void blurbg()
@@ -1555,18 +1540,16 @@ public void ToHint()
 		{
 			TempSave.SSave(StageData.Graphics,0,StageData.Slider2,StageData.Slider3);
 		TempSave.TLoad();
-		GameObject Yah = GameObject.Find("Title_Controller_5x5");
-		Maze_Audio UI = Yah.GetComponent<Maze_Audio>();
-		UI.Maze_Src.volume = 0;
+		Maze_Audio mazeAudio = GameObject.Find("Title_Controller_5x5").GetComponent<Maze_Audio>();
+		mazeAudio.Maze_Src.volume = 0;
 		GameObject.Find("BG_Music").GetComponent<Button>().image.overrideSprite = Sprt2;	
 		}
 		else if(StageData.Slider1 == 0)
 		{
 			TempSave.SSave(StageData.Graphics,0.6f,StageData.Slider2,StageData.Slider3);
 		TempSave.TLoad();
-		GameObject Yah = GameObject.Find("Title_Controller_5x5");
-		Maze_Audio UI = Yah.GetComponent<Maze_Audio>();
-		UI.Maze_Src.volume = 0.6f;
+		Maze_Audio mazeAudio = GameObject.Find("Title_Controller_5x5").GetComponent<Maze_Audio>();
+		mazeAudio.Maze_Src.volume = 0.6f;
 		GameObject.Find("BG_Music").GetComponent<Button>().image.overrideSprite = Sprt1;	
 		}
 
@@ -1615,8 +1598,8 @@ public void ToHint()
 	public void StopAnim()
 	{
 
-		L6.enabled = false;
-		L7.enabled = true;
+		StoryCanvas.enabled = false;
+		IntroCanvas.enabled = true;
 
 		GameObject.Find("Video_1").GetComponent<MeshRenderer>().enabled = false;
 		GameObject.Find("Video_2").GetComponent<MeshRenderer>().enabled = true;
@@ -1633,7 +1616,7 @@ public void ToHint()
 	{
 		if(Score.TotalStar() > 0)
 		{
-			L6.enabled = false;
+			StoryCanvas.enabled = false;
 
 			GameObject.Find("Seq_Story_1").GetComponent<VideoPlayer>().Stop();
 			StopAnim_2();
@@ -1648,8 +1631,8 @@ public void ToHint()
 public void StopAnim_2()
 	{
 
-		L7.enabled = false;
-		L8.enabled = true;
+		IntroCanvas.enabled = false;
+		VillainCanvas.enabled = true;
 		PlayedTime = 0;
 
 		GameObject.Find("Video_1").GetComponent<MeshRenderer>().enabled = false;
@@ -1678,11 +1661,11 @@ public void StopAnim_2()
 		GameObject.Find("Video_2").GetComponent<MeshRenderer>().enabled = false;
 		GameObject.Find("Video_3").GetComponent<MeshRenderer>().enabled = false;
 
-		L8.enabled = false;
-		FP.enabled = true;
-		UP.enabled = false;
+		VillainCanvas.enabled = false;
+		MazeCamera.enabled = true;
+		UICamera.enabled = false;
 
-		L9.enabled = true;
+		GameCanvas.enabled = true;
 
 
 
@@ -1701,19 +1684,19 @@ public void StopAnim_2()
 	{
 		GameObject.Find("Seq_Story_3").GetComponent<VideoPlayer>().Stop();
 
-		L1.enabled = false;
-		L3.enabled = false;
-		L4.enabled = false;
-		L5.enabled = false;
-		L6.enabled = false;
-		L7.enabled = false;
-		L8.enabled = false;
-		L9.enabled = false;
-		L11.enabled = false;		
-		C7.enabled = true;
+		PauseCanvas.enabled = false;
+		WinCanvas.enabled = false;
+		LoseCanvas.enabled = false;
+		HintCanvas.enabled = false;
+		StoryCanvas.enabled = false;
+		IntroCanvas.enabled = false;
+		VillainCanvas.enabled = false;
+		GameCanvas.enabled = false;
+		BuyCanvas.enabled = false;		
+		EndCanvas.enabled = true;
 
-		FP.enabled = false;
-		UP.enabled = true;
+		MazeCamera.enabled = false;
+		UICamera.enabled = true;
 
 		GameObject.Find("Right_Dir").GetComponent<Image>().enabled = false;
 		GameObject.Find("Left_Dir").GetComponent<Image>().enabled = false;
@@ -1794,13 +1777,13 @@ public void StopAnim_2()
 		EventSystem.current.SetSelectedGameObject(GameObject.Find("Purchase_1"));
 		purchaseFlag = false;
 		
-		L1.enabled = false;
-		L3.enabled = false;
-		L4.enabled = false;
-		L5.enabled = false;
-		L7.enabled = false;
-		L8.enabled = false;
-		L11.enabled = true;
+		PauseCanvas.enabled = false;
+		WinCanvas.enabled = false;
+		LoseCanvas.enabled = false;
+		HintCanvas.enabled = false;
+		IntroCanvas.enabled = false;
+		VillainCanvas.enabled = false;
+		BuyCanvas.enabled = true;
 
 		if(PlayerProfile.fullgame)
 		{
