@@ -53,80 +53,79 @@ public class Freeze : MonoBehaviour {
     }
 
     void OnTriggerStay (Collider Hero) {
-        GameObject GA = GameObject.Find("ThePlayer");
-        Prime = GA.GetComponent<Primary>();
-        GameObject TI = GameObject.Find("Timer");
-        Canvas CIA = TI.GetComponent<Canvas>();
-        Text CIB = GameObject.Find("Timer_Value").GetComponent<Text>();
-        GameObject[] staggar = GameObject.FindGameObjectsWithTag("Skins");
-        // stag is a local reset to 0 on every call, so several steps can pass in one call; each
-        // frame the skins end up in the state of the last elapsed quarter second.
-        int stag = 0;
+        GameObject player = GameObject.Find("ThePlayer");
+        Prime = player.GetComponent<Primary>();
+        Canvas timerCanvas = GameObject.Find("Timer").GetComponent<Canvas>();
+        Text timerText = GameObject.Find("Timer_Value").GetComponent<Text>();
+        GameObject[] skins = GameObject.FindGameObjectsWithTag("Skins");
+        // blinkStep is a local reset to 0 on every call, so several steps can pass in one call;
+        // each frame the skins end up in the state of the last elapsed quarter second.
+        int blinkStep = 0;
         if (Hero.tag == "Player")
         {
-            CIA.enabled = true;
+            timerCanvas.enabled = true;
             // Rounded to the nearest whole second: with 2 s limit and 0.6 s inside, 1.4 shows as
             // 1.
             int remaining = Mathf.RoundToInt(Inter_Freeze - timeSet_Freeze);
             // Negative values are skipped so the display never shows below zero.
             if (remaining >= 0) {
-                CIB.text = "" + remaining + "";
+                timerText.text = "" + remaining + "";
             }
             if (timeSet_Freeze < Inter_Freeze) {
                 // Blink of the "Skins" renderers every 0.25 s; the 2.25 s step lies past the 2 s
                 // limit so it never runs while this branch is taken.
-                if (timeSet_Freeze >= 0.25f && stag == 0) {
-                    stag = 1;
-                    for(int staggard = 0; staggard < staggar.Length; staggard++) {
-                        staggar[staggard].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+                if (timeSet_Freeze >= 0.25f && blinkStep == 0) {
+                    blinkStep = 1;
+                    for(int i = 0; i < skins.Length; i++) {
+                        skins[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
                     }
                 }
-                if (timeSet_Freeze >= 0.50f && stag == 1) {
-                    stag = 2;
-                    for(int staggard = 0; staggard < staggar.Length; staggard++) {
-                        staggar[staggard].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
+                if (timeSet_Freeze >= 0.50f && blinkStep == 1) {
+                    blinkStep = 2;
+                    for(int i = 0; i < skins.Length; i++) {
+                        skins[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
                     }
                 }
-                if (timeSet_Freeze >= 0.75f && stag == 2) {
-                    stag = 3;
-                    for(int staggard = 0; staggard < staggar.Length; staggard++) {
-                        staggar[staggard].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+                if (timeSet_Freeze >= 0.75f && blinkStep == 2) {
+                    blinkStep = 3;
+                    for(int i = 0; i < skins.Length; i++) {
+                        skins[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
                     }
                 }
-                if (timeSet_Freeze >= 1.0f && stag == 3) {
-                    stag = 4;
-                    for(int staggard = 0; staggard < staggar.Length; staggard++) {
-                        staggar[staggard].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
+                if (timeSet_Freeze >= 1.0f && blinkStep == 3) {
+                    blinkStep = 4;
+                    for(int i = 0; i < skins.Length; i++) {
+                        skins[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
                     }
                 }
-                if (timeSet_Freeze >= 1.25f && stag == 4) {
-                    stag = 5;
-                    for(int staggard = 0; staggard < staggar.Length; staggard++) {
-                        staggar[staggard].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+                if (timeSet_Freeze >= 1.25f && blinkStep == 4) {
+                    blinkStep = 5;
+                    for(int i = 0; i < skins.Length; i++) {
+                        skins[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
                     }
                 }
-                if (timeSet_Freeze >= 1.5f && stag == 5) {
-                    stag = 6;
-                    for(int staggard = 0; staggard < staggar.Length; staggard++) {
-                        staggar[staggard].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
+                if (timeSet_Freeze >= 1.5f && blinkStep == 5) {
+                    blinkStep = 6;
+                    for(int i = 0; i < skins.Length; i++) {
+                        skins[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
                     }
                 }
-                if (timeSet_Freeze >= 1.75f && stag == 6) {
-                    stag = 7;
-                    for(int staggard = 0; staggard < staggar.Length; staggard++) {
-                        staggar[staggard].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+                if (timeSet_Freeze >= 1.75f && blinkStep == 6) {
+                    blinkStep = 7;
+                    for(int i = 0; i < skins.Length; i++) {
+                        skins[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
                     }
                 }
-                if (timeSet_Freeze >= 2.0f && stag == 7) {
-                    stag = 8;
-                    for(int staggard = 0; staggard < staggar.Length; staggard++) {
-                        staggar[staggard].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
+                if (timeSet_Freeze >= 2.0f && blinkStep == 7) {
+                    blinkStep = 8;
+                    for(int i = 0; i < skins.Length; i++) {
+                        skins[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
                     }
                 }
-                if (timeSet_Freeze >= 2.25f && stag == 8) {
-                    stag = 9;
-                    for(int staggard = 0; staggard < staggar.Length; staggard++) {
-                        staggar[staggard].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+                if (timeSet_Freeze >= 2.25f && blinkStep == 8) {
+                    blinkStep = 9;
+                    for(int i = 0; i < skins.Length; i++) {
+                        skins[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
                     }
                 }
             }
@@ -134,7 +133,7 @@ public class Freeze : MonoBehaviour {
             // the collider stops being reported.
             if (timeSet_Freeze >= Inter_Freeze) {
                 MK.GameOver = -1;
-                anim1 = GA.GetComponent<Animator>();
+                anim1 = player.GetComponent<Animator>();
                 anim1.SetInteger("IsWalk", 5);
                 Prime.GameComplete = 1;
                 Time.timeScale = 0;
@@ -148,12 +147,11 @@ public class Freeze : MonoBehaviour {
     /// stops the sound.
     /// </summary>
     void OnTriggerExit (Collider Hero) {
-        GameObject[] staggar = GameObject.FindGameObjectsWithTag("Skins");
-        GameObject TI = GameObject.Find("Timer");
-        Canvas CIA = TI.GetComponent<Canvas>();
-        CIA.enabled = false;
-        for(int staggard = 0; staggard < staggar.Length; staggard++) {
-            staggar[staggard].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+        GameObject[] skins = GameObject.FindGameObjectsWithTag("Skins");
+        Canvas timerCanvas = GameObject.Find("Timer").GetComponent<Canvas>();
+        timerCanvas.enabled = false;
+        for(int i = 0; i < skins.Length; i++) {
+            skins[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
         }
         Freeze_Src_1.Stop();
     }

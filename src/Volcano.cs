@@ -15,7 +15,7 @@ public class Volcano : MonoBehaviour
 	MakeCount MK;
 	Animator anim1;
 	Primary Prime;
-	GameObject GA;
+	GameObject player;
 
     public AudioSource Volcano_Src_1;
 
@@ -31,9 +31,9 @@ public class Volcano : MonoBehaviour
 		G12 = GameObject.FindGameObjectWithTag ("Blocks");
 		MK  = G12.GetComponent<MakeCount> ();
 
-		GA       = GameObject.Find ("ThePlayer");
-		Prime    = GA.GetComponent<Primary>();
-		anim1    = GA.gameObject.GetComponent<Animator>();
+		player   = GameObject.Find ("ThePlayer");
+		Prime    = player.GetComponent<Primary>();
+		anim1    = player.gameObject.GetComponent<Animator>();
 
         Volcano_Src_1.loop = true;
     }
@@ -61,159 +61,158 @@ public class Volcano : MonoBehaviour
 		
 		// Looks the objects up by name every call, so Timer and Timer_Value must exist and be
 		// active while the player stands here.
-		GA       = GameObject.Find ("ThePlayer");
-		Prime    = GA.GetComponent<Primary>();
+		player   = GameObject.Find ("ThePlayer");
+		Prime    = player.GetComponent<Primary>();
 
-		GameObject[] EYE;
-		EYE = GameObject.FindGameObjectsWithTag("Skins");
+		GameObject[] skins;
+		skins = GameObject.FindGameObjectsWithTag("Skins");
 		// i is local and restarts at 0 on every call. Each call walks through every quarter step
 		// already passed and leaves the renderers as the last one set them. At 1.3 s it stops at i
 		// = 5, so they are shown. Visible after odd quarters, hidden after even ones.
 		int i = 0;
 		int j;
 
-		GameObject GO  = GameObject.Find ("Timer");
-		Canvas T_Can   = GO.GetComponent<Canvas> ();	
-		Text T_Value   = GameObject.Find ("Timer_Value").GetComponent<Text>();
+		Canvas timerCanvas = GameObject.Find ("Timer").GetComponent<Canvas> ();	
+		Text timerText     = GameObject.Find ("Timer_Value").GetComponent<Text>();
 
 
 			if (Hero.tag == "Player")
             {
-				T_Can.enabled = true;	
+				timerCanvas.enabled = true;	
 				// Example: 4 - 1.3 = 2.7, which rounds to 3. A negative result leaves the previous
 				// text in place.
 				int Second_Rem = Mathf.RoundToInt(Inter_Volcano - timeSet_Volcano);
 				if (Second_Rem >= 0)
-					T_Value.text = "" + Second_Rem + "";
+					timerText.text = "" + Second_Rem + "";
 				
 				if(timeSet_Volcano < Inter_Volcano)
 				{
 					if (timeSet_Volcano >= 0.25f && i == 0)
 					{
 						i = 1;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled = true;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled = true;
 						}
 					}
 					if (timeSet_Volcano >= 0.50f && i == 1)
 					{
 						i = 2;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
 						}
 					}
 					if (timeSet_Volcano >= 0.75f && i == 2)
 					{
 						i = 3;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
 						}
 					}
 					if (timeSet_Volcano >= 1.00f && i == 3)
 					{
 						i = 4;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
 						}
 					}
 					if (timeSet_Volcano >= 1.25f && i == 4)
 					{
 						i = 5;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
 						}
 					}
 					if (timeSet_Volcano >= 1.50f && i == 5)
 					{
 						i = 6;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
 						}
 					}
 					if (timeSet_Volcano >= 1.75f && i == 6)
 					{
 						i = 7;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
 						}
 					}
 					if (timeSet_Volcano >= 2.00f && i == 7)
 					{
 						i = 8;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
 						}
 					}
 					if (timeSet_Volcano >= 2.25f && i == 8)
 					{
 						i = 9;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
 						}
 					}
 					if (timeSet_Volcano >= 2.50f && i == 9)
 					{
 						i = 10;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
 						}
 					}
 					if (timeSet_Volcano >= 2.75f && i == 10)
 					{
 						i = 11;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
 						}
 					}
 					if (timeSet_Volcano >= 3.00f && i == 11)
 					{
 						i = 12;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
 						}
 					}
 					if (timeSet_Volcano >= 3.25f && i == 12)
 					{
 						i = 13;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
 						}
 					}
 					if (timeSet_Volcano >= 3.50f && i == 13)
 					{
 						i = 14;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
 						}
 					}
 					if (timeSet_Volcano >= 3.75f && i == 14)
 					{
 						i = 15;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled =true;
 						}
 					}
 					if (timeSet_Volcano >= 4.00f && i == 15)
 					{
 						i = 16;
-						for (j = 0; j < EYE.Length; j++)
+						for (j = 0; j < skins.Length; j++)
 						{
-							EYE [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
+							skins [j].gameObject.GetComponent<SkinnedMeshRenderer> ().enabled= false;
 						}
 					}
 				}
@@ -239,15 +238,14 @@ public class Volcano : MonoBehaviour
     void OnTriggerExit(Collider Hero)
     {
 		if (Hero.tag != "Player") return;
-		GameObject[] Eyes;
-		Eyes      = GameObject.FindGameObjectsWithTag ("Skins");
+		GameObject[] skins;
+		skins      = GameObject.FindGameObjectsWithTag ("Skins");
 
-		GameObject GO = GameObject.Find("Timer");
-		Canvas Test   = GO.GetComponent<Canvas>();
-		Test.enabled = false;
+		Canvas timerCanvas = GameObject.Find("Timer").GetComponent<Canvas>();
+		timerCanvas.enabled = false;
 
-		for (int i = 0; i < Eyes.Length; i++)
-			Eyes[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+		for (int i = 0; i < skins.Length; i++)
+			skins[i].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
 
         Volcano_Src_1.Stop();
     }
@@ -258,7 +256,7 @@ public class Volcano : MonoBehaviour
 		yield return new WaitForSecondsRealtime (0.3f);
 
 		GameObject InGame     = GameObject.Find ("UI_Handler");
-		UI_Game LastLevel     = InGame.GetComponent <UI_Game> ();
+		UI_Game Game          = InGame.GetComponent <UI_Game> ();
 
 		GameObject TypeRet    = GameObject.Find ("Failed_Reason");
 		Image ImageRet        = TypeRet.GetComponent<Image> ();
@@ -266,6 +264,6 @@ public class Volcano : MonoBehaviour
 		// absent.
 		ImageRet.overrideSprite = Resources.Load <Sprite> ("Retry/Volcano");
 
-		LastLevel.RetryCmd ();
+		Game.RetryCmd ();
 	}
 }
