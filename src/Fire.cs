@@ -16,13 +16,13 @@ public class Fire : MonoBehaviour {
     public float Inter_Spikes_2;
     public float Outer_Spikes_2;
     public GameObject G5;
-    GameObject GG;
+    GameObject player;
     int Done;
     MakeCount MK;
     Primary Prime;
     Animator anim1;
     GameObject G6;
-    GameObject[] firee=new GameObject[40];
+    GameObject[] flames=new GameObject[40];
 
     public AudioSource Fire_Src_1;
     public AudioSource Fire_Src_2;
@@ -57,9 +57,9 @@ public class Fire : MonoBehaviour {
         G5 = GameObject.FindGameObjectWithTag("Blocks");
         MK = G5.GetComponent<MakeCount>();
         Done = 0;
-        GG = GameObject.Find("ThePlayer");
-        Prime = GG.GetComponent<Primary>();
-        anim1 = GG.GetComponent<Animator>();
+        player = GameObject.Find("ThePlayer");
+        Prime = player.GetComponent<Primary>();
+        anim1 = player.GetComponent<Animator>();
 	}
 
 	void Update () {
@@ -125,9 +125,9 @@ public class Fire : MonoBehaviour {
                 Fire_Src_3.Play();
                 // Every particle system tagged "FireElement_1" in the scene is switched, not just
                 // this object's children.
-                firee = GameObject.FindGameObjectsWithTag("FireElement_1");
-                foreach (GameObject fir in firee)
-                    fir.GetComponent<ParticleSystem>().Play();
+                flames = GameObject.FindGameObjectsWithTag("FireElement_1");
+                foreach (GameObject flame in flames)
+                    flame.GetComponent<ParticleSystem>().Play();
                 this.gameObject.GetComponent<BoxCollider>().enabled = true;
             }
             Done = 1;
@@ -138,9 +138,9 @@ public class Fire : MonoBehaviour {
             {
                 Fire_Src_2.PlayOneShot(Fire_Clip_2, StageData.Slider2 * 0.45f * aud_reducer);
                 Fire_Src_3.Stop();
-                firee = GameObject.FindGameObjectsWithTag("FireElement_1");
-                foreach (GameObject fir in firee)
-                    fir.GetComponent<ParticleSystem>().Stop();
+                flames = GameObject.FindGameObjectsWithTag("FireElement_1");
+                foreach (GameObject flame in flames)
+                    flame.GetComponent<ParticleSystem>().Stop();
                 this.gameObject.GetComponent<BoxCollider>().enabled = false;
             }
             Done = 2;
@@ -151,9 +151,9 @@ public class Fire : MonoBehaviour {
             {
                 Fire_Src_1.PlayOneShot(Fire_Clip_1, StageData.Slider2 * 0.45f * aud_reducer);
                 Fire_Src_3.Stop();
-                firee = GameObject.FindGameObjectsWithTag("FireElement_2");
-                foreach (GameObject fir in firee)
-                    fir.GetComponent<ParticleSystem>().Stop();
+                flames = GameObject.FindGameObjectsWithTag("FireElement_2");
+                foreach (GameObject flame in flames)
+                    flame.GetComponent<ParticleSystem>().Stop();
                 this.gameObject.GetComponent<BoxCollider>().enabled = false;
             }
             Done = 3;
@@ -164,9 +164,9 @@ public class Fire : MonoBehaviour {
             {
                 Fire_Src_2.PlayOneShot(Fire_Clip_2, StageData.Slider2 * 0.45f * aud_reducer);
                 Fire_Src_3.Play();
-                firee = GameObject.FindGameObjectsWithTag("FireElement_2");
-                foreach (GameObject fir in firee)
-                    fir.GetComponent<ParticleSystem>().Play();
+                flames = GameObject.FindGameObjectsWithTag("FireElement_2");
+                foreach (GameObject flame in flames)
+                    flame.GetComponent<ParticleSystem>().Play();
                 this.gameObject.GetComponent<BoxCollider>().enabled = true;
             }
             // Resetting here rather than subtracting drops any overshoot past 12 s, so the cycle
