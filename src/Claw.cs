@@ -49,9 +49,9 @@ public class Claw : MonoBehaviour
         // The collider starts off so the claw catches the player only during its closing window.
         GetComponent<BoxCollider>().enabled =false;
 
-        GameObject gol = GameObject.Find("ThePlayer");
-        anim1 = gol.GetComponent<Animator>();
-        Prime = gol.GetComponent<Primary>();
+        GameObject player = GameObject.Find("ThePlayer");
+        anim1 = player.GetComponent<Animator>();
+        Prime = player.GetComponent<Primary>();
 	}
 	
 	void Update () 

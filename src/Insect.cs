@@ -16,9 +16,9 @@ public class Insect : MonoBehaviour {
      void Start () {
         G4 = GameObject.FindGameObjectWithTag("Blocks");
         MK = G4.GetComponent<MakeCount>();
-        GameObject GA = GameObject.Find("ThePlayer");
-        anim1 = GA.GetComponent<Animator>();
-        Prime = GA.GetComponent<Primary>();
+        GameObject player = GameObject.Find("ThePlayer");
+        anim1 = player.GetComponent<Animator>();
+        Prime = player.GetComponent<Primary>();
         // Resources.Load takes a path under a Resources folder without extension.
         GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Insect_Controller");
 	}

@@ -17,7 +17,7 @@ public class Lighting : MonoBehaviour {
 	private Animator anim1;
 	private GameObject GG;
     private GameObject G8;
-    private GameObject G9;
+    private GameObject player;
 	private GameObject G11;
 	private MakeCount MK;
 
@@ -49,9 +49,9 @@ public class Lighting : MonoBehaviour {
 		GG = GameObject.FindGameObjectWithTag ("Blocks");
 		MK = GG.GetComponent <MakeCount>();
 		/////---Player Animation---
-		G9 = GameObject.Find("ThePlayer");
-		Prime = G9.GetComponent<Primary>();
-		anim1 = G9.GetComponent<Animator> ();
+		player = GameObject.Find("ThePlayer");
+		Prime = player.GetComponent<Primary>();
+		anim1 = player.GetComponent<Animator> ();
 		G11 = GameObject.FindGameObjectWithTag ("Blocks");
 		MK = G11.GetComponent <MakeCount>();
 	}

@@ -32,7 +32,7 @@ public class MakeCount : MonoBehaviour {
 	private Primary Coll;
     private UI_Game Game;
     private GameObject Game_GO;
-    private GameObject GA;
+    private GameObject snapBlock;
 
     // Use this for initialization
     void Start () {
@@ -41,8 +41,8 @@ public class MakeCount : MonoBehaviour {
         NonRepeat = 0;
 		Non_Repeat = 0;
 		shouldmove = true;
-		GameObject EE = GameObject.Find ("ThePlayer");
-		Coll = EE.GetComponent<Primary>();
+		GameObject player = GameObject.Find ("ThePlayer");
+		Coll = player.GetComponent<Primary>();
 		// Unvisited block colour per theme; the visited colours below and the restore colours
 		// further on must stay in step with this table.
 		if (Coll.thinkGet == "CheeseNuts") {gameObject.GetComponent<Renderer>().material.color = new Color32 (212, 127, 44, 255);}
@@ -152,15 +152,15 @@ public class MakeCount : MonoBehaviour {
 		// Re-entering the second to last block on the path is treated as stepping back: the last
 		// block is restored to its unvisited colour and removed, and the step count drops by one.
 		if (col.BlockStoreCount > 1 && PATH!= "UnBlock" && Who != "Villain" && Who != "Villain_2" && gameObject.name == col.BlockStore [col.BlockStoreCount - 2]) {
-			GameObject DD = GameObject.Find(col.BlockStore [col.BlockStoreCount - 1]);
-				if (Coll.thinkGet == "CheeseNuts") {DD.GetComponent<Renderer>().material.color = new Color32 (212, 127, 44, 255);}
-				else if (Coll.thinkGet == "PanCake") {DD.GetComponent<Renderer>().material.color = new Color32 (98, 111, 135, 255);}
-				else if (Coll.thinkGet == "PastaVarieties") {DD.GetComponent<Renderer>().material.color = new Color32 (223, 96, 5, 255);}
-				else if (Coll.thinkGet == "FireWorks") {DD.GetComponent<Renderer>().material.color = new Color32 (97, 129, 48, 255);}
-				else if (Coll.thinkGet == "Telegram") {DD.GetComponent<Renderer>().material.color = new Color32 (114, 59, 52, 255);}
-				else if (Coll.thinkGet == "Forest") {DD.GetComponent<Renderer>().material.color = new Color32 (136, 135, 144, 255);}
-				else if (Coll.thinkGet == "Internet") {DD.GetComponent<Renderer>().material.color = new Color32 (120, 120, 120, 255);}
-				else if (Coll.thinkGet == "Clockwise") {DD.GetComponent<Renderer>().material.color = new Color32 (36, 103, 112, 255);}
+			GameObject lastBlock = GameObject.Find(col.BlockStore [col.BlockStoreCount - 1]);
+				if (Coll.thinkGet == "CheeseNuts") {lastBlock.GetComponent<Renderer>().material.color = new Color32 (212, 127, 44, 255);}
+				else if (Coll.thinkGet == "PanCake") {lastBlock.GetComponent<Renderer>().material.color = new Color32 (98, 111, 135, 255);}
+				else if (Coll.thinkGet == "PastaVarieties") {lastBlock.GetComponent<Renderer>().material.color = new Color32 (223, 96, 5, 255);}
+				else if (Coll.thinkGet == "FireWorks") {lastBlock.GetComponent<Renderer>().material.color = new Color32 (97, 129, 48, 255);}
+				else if (Coll.thinkGet == "Telegram") {lastBlock.GetComponent<Renderer>().material.color = new Color32 (114, 59, 52, 255);}
+				else if (Coll.thinkGet == "Forest") {lastBlock.GetComponent<Renderer>().material.color = new Color32 (136, 135, 144, 255);}
+				else if (Coll.thinkGet == "Internet") {lastBlock.GetComponent<Renderer>().material.color = new Color32 (120, 120, 120, 255);}
+				else if (Coll.thinkGet == "Clockwise") {lastBlock.GetComponent<Renderer>().material.color = new Color32 (36, 103, 112, 255);}
 			// Example: path A, B, C with count 3; stepping back onto B resets C, leaves count 2
 			// and steps 1 less.
 			col.BlockStore [col.BlockStoreCount - 1] = "Null"; //Assigming the block name in to memory
@@ -177,8 +177,8 @@ public class MakeCount : MonoBehaviour {
 		// UnBlock tiles cannot be stood on; the player is snapped back to the x and z of the last
 		// logged block, keeping its own height.
 		if (UNBLOCK == "UnBlock" && Who != "Villain" && Who != "Villain_2") {
-			GA = GameObject.Find (col.BlockStore_Border[col.BlockStoreCount_Border - 1]); 
-			col.transform.position = new Vector3 (GA.transform.position.x,col.transform.position.y,GA.transform.position.z);
+			snapBlock = GameObject.Find (col.BlockStore_Border[col.BlockStoreCount_Border - 1]); 
+			col.transform.position = new Vector3 (snapBlock.transform.position.x,col.transform.position.y,snapBlock.transform.position.z);
 			}
 
 		

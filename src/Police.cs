@@ -35,9 +35,9 @@ public class Police : MonoBehaviour
         Inter = 3f;
         G2 = GameObject.FindGameObjectWithTag("Blocks");
         MK = G2.GetComponent<MakeCount>();
-        GameObject T1 = GameObject.Find("ThePlayer");
-        anim1 = T1.GetComponent<Animator>();
-        Prime = T1.GetComponent<Primary>();
+        GameObject player = GameObject.Find("ThePlayer");
+        anim1 = player.GetComponent<Animator>();
+        Prime = player.GetComponent<Primary>();
         aud_reducer = 1f;
         aud_reducer_new = 1f;
         // Starts at full step volume (reducer 1) until the first Update applies the distance
@@ -149,12 +149,12 @@ public class Police : MonoBehaviour
             Prime.GameComplete = 1;
 
             GameObject UIHandler = GameObject.Find("UI_Handler");
-            UI_Game Compl = UIHandler.GetComponent<UI_Game>();
+            UI_Game Game = UIHandler.GetComponent<UI_Game>();
             GameObject FailedReason = GameObject.Find("Failed_Reason");
             // The failed-reason image must exist under that name, and the sprite must load from
             // Resources at Retry/Cops.
             FailedReason.GetComponent<Image>().overrideSprite = Resources.Load<Sprite>("Retry/Cops");
-            Compl.RetryCmd();
+            Game.RetryCmd();
         }
         
     }

@@ -39,9 +39,9 @@ public partial class Primary : MonoBehaviour {
 		foreach (GameObject Block in GameObject.FindGameObjectsWithTag ("Blocks")) {
 			Destroy (Block);
 		}
-		G1 = GameObject.Find (routeGet);
-		if (G1 != null) {
-			Destroy (G1);
+		GameObject routeGroup = GameObject.Find (routeGet);
+		if (routeGroup != null) {
+			Destroy (routeGroup);
 		}
 	}
 }

@@ -44,9 +44,9 @@ public class Spikes : MonoBehaviour
         G4 = GameObject.FindGameObjectWithTag("Blocks");
         MK = G4.GetComponent<MakeCount>();
         Done = 0;
-        GameObject G5 = GameObject.Find("ThePlayer");
-        Prime = G5.GetComponent<Primary>();
-        anim1 = G5.GetComponent<Animator>();
+        GameObject player = GameObject.Find("ThePlayer");
+        Prime = player.GetComponent<Primary>();
+        anim1 = player.GetComponent<Animator>();
         // Each source's own clip is reused, so any clip assigned in the Inspector is replaced.
         Spike_Clip_1 = Spike_Src_1.clip;
         Spike_Clip_2 = Spike_Src_2.clip;

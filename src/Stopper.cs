@@ -6,15 +6,15 @@ using UnityEngine;
 /// </summary>
 public class Stopper : MonoBehaviour
 {
-    GameObject GO;
-    GameObject GA;
+    GameObject player;
+    GameObject snapBlock;
     MakeCount MK;
     Primary PR;
     // Start is called before the first frame update
     void Start()
     {
-        GO = GameObject.Find("ThePlayer");
-        PR = GO.GetComponent<Primary>();
+        player = GameObject.Find("ThePlayer");
+        PR = player.GetComponent<Primary>();
     }
 
     // Update is called once per frame
@@ -26,7 +26,7 @@ public class Stopper : MonoBehaviour
         {
             // Looked up each frame so the snap target follows the player's latest stored border
             // block.
-            GA = GameObject.Find(PR.BlockStore_Border[PR.BlockStoreCount_Border - 1]);
+            snapBlock = GameObject.Find(PR.BlockStore_Border[PR.BlockStoreCount_Border - 1]);
         }
     }
 private void OnTriggerEnter(Collider other)
@@ -36,25 +36,25 @@ private void OnTriggerEnter(Collider other)
             PR.ColDetect = "Right";
             // Moves the player to the stored block on X and Z and keeps the player's current
             // height.
-            PR.transform.position = new Vector3(GA.transform.position.x, PR.transform.position.y, GA.transform.position.z);
+            PR.transform.position = new Vector3(snapBlock.transform.position.x, PR.transform.position.y, snapBlock.transform.position.z);
         }
 
         if (gameObject.tag == "LeftBlocker")
         {
             PR.ColDetect = "Left";
-            PR.transform.position = new Vector3(GA.transform.position.x, PR.transform.position.y, GA.transform.position.z);
+            PR.transform.position = new Vector3(snapBlock.transform.position.x, PR.transform.position.y, snapBlock.transform.position.z);
         }
 
         if (gameObject.tag == "TopBlocker")
         {
             PR.ColDetect = "Up";
-            PR.transform.position = new Vector3(GA.transform.position.x, PR.transform.position.y, GA.transform.position.z);
+            PR.transform.position = new Vector3(snapBlock.transform.position.x, PR.transform.position.y, snapBlock.transform.position.z);
         }
 
         if (gameObject.tag == "BottomBlocker")
         {
             PR.ColDetect = "Down";
-            PR.transform.position = new Vector3(GA.transform.position.x, PR.transform.position.y, GA.transform.position.z);
+            PR.transform.position = new Vector3(snapBlock.transform.position.x, PR.transform.position.y, snapBlock.transform.position.z);
         }
     }
 
